@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using System.IO.Ports;
 using System.Text;
 
-using SOLRINIX.Base;
-using SOLRINIX.Base.Device;
-using SOLRINIX.Base.Packer;
 
 namespace SOLRINIX.Device.UHFReader.Comm.P30
 {

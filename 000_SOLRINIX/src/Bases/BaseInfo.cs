@@ -1,0 +1,9 @@
+namespace SOLRINIX.Bases
+{
+    /// <summary>
+    /// 信息基类
+    /// </summary>
+    public class BaseInfo
+    {
+    }
+}
