@@ -6,7 +6,9 @@ export MONO_IOMAP=all
 dotnet build SOLRINIX.sln -c Release -nologo -v q || exit 1
 packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
 runner="$packages/xunit.runner.console/2.9.3/tools/net452/xunit.console.exe"
-run=(mono "$runner" tests/SOLRINIX.Tests/bin/Release/net48/SOLRINIX.Tests.dll -noshadow)
+bash stubs/serial_bridge.sh --build || exit 1
+# The serial-port tests open a pty, which needs the modem-line ioctl stand-in.
+run=(env LD_PRELOAD="$PWD/stubs/pty_ioctl.so" mono "$runner" tests/SOLRINIX.Tests/bin/Release/net48/SOLRINIX.Tests.dll -noshadow)
 # Windows Forms tests need a display: use a virtual one when none is set.
 if [ -z "${DISPLAY:-}" ] && command -v xvfb-run >/dev/null; then run=(xvfb-run -a "${run[@]}"); fi
 "${run[@]}" 2>&1 | tee test-output.log

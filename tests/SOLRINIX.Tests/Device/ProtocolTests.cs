@@ -45,6 +45,8 @@ namespace SOLRINIX.Tests.Device
             // A short selector is sent zero-filled to appointLen bytes.
             AssertFrame(P30.PCommand.Read6CAppoint(1, 3, 0, 4, 3, new byte[] { 0xE2 }),
                 0x7C, 0x01, 0x00, 0x22, 0x32, 0x07, 3, 0xE2, 0x00, 0x00, 3, 0, 2);
+            AssertFrame(P30.PCommand.Write6CAppoint(1, 3, 0, 3, new byte[] { 0xA1, 0xA2, 0xA3 }, 2, new byte[] { 0xE2, 0x00 }),
+                0x7C, 0x01, 0x00, 0x22, 0x31, 0x0A, 2, 0xE2, 0x00, 3, 0, 2, 0xA1, 0xA2, 0xA3, 0x00);
         }
     }
 

@@ -381,7 +381,7 @@ namespace SOLRINIX.Device.UHFReader.Comm.P20
         public int SetAddress(int para)
         {
             // The frame is addressed to the current Address and carries para as the new address.
-            // Address itself is not updated here.
+            // On success Address follows it, since the reader then answers only the new one.
             byte[] sendData = pcCommand.SetAddress(Address, para);
 
             byte[] rcvData = new byte[0];
@@ -390,7 +390,10 @@ namespace SOLRINIX.Device.UHFReader.Comm.P20
                 return res;
 
             if (rcvData.Length >= PConstClass.LEN_SIX && rcvData[5] == 1 && rcvData[3] == 0x8C)
+            {
+                ReadInformation.Address = para;
                 return 0;
+            }
             else
                 return 1;
         }

@@ -639,12 +639,13 @@ namespace SOLRINIX.Device.UHFReader.Comm.P30
         /// </summary>
         public int SetAddress(int para)
         {
-            // Only the frame is sent. _Address is not changed here even if the reader takes the
-            // new address.
+            // Once the reader takes the new address it answers only that one, so later commands
+            // are sent to it.
             byte[] sndData = PCommand.SetAddress(_Address, para);
             byte[] rcvData = new byte[] { };
             int status = base.Communication(ref rcvData, sndData);
             status = CheckRecvData(status, rcvData, PConstClass.INFO, 0x31);
+            if (status == 0) _Address = para;
             return status;
         }
 
@@ -1146,9 +1147,9 @@ namespace SOLRINIX.Device.UHFReader.Comm.P30
             sndData.Add((byte)(address / 0x100));
             sndData.Add(EPC_APPOINT);
             sndData.Add(COMM_SET);
-            // The payload length counts dByte once, in words, while the data added below is in
-            // bytes. The formula is 4 + dByte + appointLen.
-            sndData.Add((byte)(0x04 + dByte + appointLen));
+            // The payload length counts the appointLen byte, the selector, mem, state, the word
+            // count and the data padded to whole words: 4 + appointLen + dByte * 2.
+            sndData.Add((byte)(0x04 + appointLen + (dByte * 2)));
             sndData.Add(appointLen);
             byte appointData_Len = 0;
             for (int i = 0; i < appointLen; ++i)
