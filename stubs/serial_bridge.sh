@@ -11,6 +11,8 @@ here=$(cd "$(dirname "$0")" && pwd)
 [ "${1:-}" = "--build" ] && exit 0
 port=${1:-49152}
 link=${2:-/dev/ttyUSB9}
+trap 'kill $socat 2>/dev/null; rm -f "$link"; exit 0' TERM INT
 while true; do
-  socat "pty,link=$link,raw,echo=0,wait-slave" "tcp:127.0.0.1:$port" || sleep 0.5
+  socat "pty,link=$link,raw,echo=0,wait-slave" "tcp:127.0.0.1:$port" & socat=$!
+  wait $socat || sleep 0.5
 done

@@ -46,7 +46,7 @@ namespace NewPassive
                         pnlNetWork.Visible = false;
                         pnlSerial.Visible = true;
                         break;
-                    case CommType.Network:
+                    case CommType.Net:
                     default:
                         txtIP.Text = SSOption.IP;
                         ltxtIPPort.Text = SSOption.IPPort.ToString();
@@ -121,7 +121,7 @@ namespace NewPassive
                     Communication = CommType.Serial;
                     break;
                 case 1:
-                    Communication = CommType.Network;
+                    Communication = CommType.Net;
                     break;
             }
             // These fields are set again after the Communication setter, which only fills the
@@ -176,7 +176,7 @@ namespace NewPassive
                     paras.Address = 00;
                     ShowTitle(paras);
 
-                    OutPut.OutPutMessage("通讯失败!", "Communication Fail!", CommRtn.Error);
+                    OutPut.OutPutMessage("通讯失败!", "Communication Fail!", CommRtn.FAIL);
                 }
             }
             else
@@ -185,7 +185,7 @@ namespace NewPassive
                 paras.Address = 00;
                 ShowTitle(paras);
 
-                OutPut.OutPutMessage("联机失败!", "Connect Fail!", CommRtn.Error);
+                OutPut.OutPutMessage("联机失败!", "Connect Fail!", CommRtn.FAIL);
             }
             // Buttons follow the last return code: after a successful GetInfomation, Connect stays
             // disabled and Disconnect is enabled; any failure re-enables Connect so the user can
@@ -218,14 +218,14 @@ namespace NewPassive
             // library; the button is re-enabled because nothing was opened.
             if (!BaseRegexValidate.IsIPv4(txtIP.Text.ToString().Trim()))
             {
-                OutPut.OutPutMessage("IP地址错误!", "IP Address Error!", CommRtn.Error);
+                OutPut.OutPutMessage("IP地址错误!", "IP Address Error!", CommRtn.FAIL);
                 btnNetConnect.Enabled = true;
                 return;
             }
 
             // Convert.ToInt32 throws on an empty port field; the text box limits entry to digits
             // and five characters, so 99999 can still get through.
-            int iRtn = SystemPub.PComm.Connect(txtIP.Text, Convert.ToInt32(ltxtIPPort.Text), CommType.Network);
+            int iRtn = SystemPub.PComm.Connect(txtIP.Text, Convert.ToInt32(ltxtIPPort.Text), CommType.Net);
             if (iRtn == 0)
             {
                 iRtn = SystemPub.PComm.GetInfomation();
@@ -242,7 +242,7 @@ namespace NewPassive
                     paras.Address = 00;
                     ShowTitle(paras);
 
-                    OutPut.OutPutMessage("通讯失败!", "Communication Fail!", CommRtn.Error);
+                    OutPut.OutPutMessage("通讯失败!", "Communication Fail!", CommRtn.FAIL);
                 }
             }
             else
@@ -251,7 +251,7 @@ namespace NewPassive
                 paras.Address = 00;
                 ShowTitle(paras);
 
-                OutPut.OutPutMessage("联机失败!", "Connect Fail!", CommRtn.Error);
+                OutPut.OutPutMessage("联机失败!", "Connect Fail!", CommRtn.FAIL);
 
             }
 

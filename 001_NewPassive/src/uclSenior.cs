@@ -8,7 +8,6 @@ using SOLRINIX;
 using SOLRINIX.Device;
 using SOLRINIX.Bases;
 using SOLRINIX.Device.UHFReader;
-using SOLRINIX.Devices.ADReader;
 
 namespace NewPassive
 {
@@ -167,22 +166,22 @@ namespace NewPassive
             // text throws from Convert.ToInt32.
             if (!BaseRegexValidate.IsIPv4(txtTCPIP.Text.ToString().Trim()))
             {
-                OutPut.OutPutMessage("IP地址错误!", "IP Address Error!", CommRtn.Failure);
+                OutPut.OutPutMessage("IP地址错误!", "IP Address Error!", CommRtn.FAIL);
                 return;
             }
             if (!BaseRegexValidate.IsIPv4(txtTCPMask.Text.ToString().Trim()))
             {
-                OutPut.OutPutMessage("子网掩码错误!", "Subnet Mask Error!", CommRtn.Failure);
+                OutPut.OutPutMessage("子网掩码错误!", "Subnet Mask Error!", CommRtn.FAIL);
                 return;
             }
             if (!BaseRegexValidate.IsIPv4(txtTCPGateway.Text.ToString().Trim()))
             {
-                OutPut.OutPutMessage("网关地址错误!", "GateWay Error!", CommRtn.Failure);
+                OutPut.OutPutMessage("网关地址错误!", "GateWay Error!", CommRtn.FAIL);
                 return;
             }
             if (!BaseRegexValidate.IsMac(txtTCPMac.Text.ToString().Trim()))
             {
-                OutPut.OutPutMessage("Mac地址错误!", "Mac Address Error!", CommRtn.Failure);
+                OutPut.OutPutMessage("Mac地址错误!", "Mac Address Error!", CommRtn.FAIL);
                 return;
             }
             TcpipParameters data = GetTcpipParaInfo();
@@ -192,11 +191,11 @@ namespace NewPassive
                 // The shared copy is updated only when the reader accepts the settings. Clone
                 // keeps later edits to the local object from changing it.
                 SystemPub.TcpipParameter = data.Clone();
-                OutPut.OutPutMessage("设置Tcpip成功!", "Set Tcpip Succeed!", CommRtn.Success);
+                OutPut.OutPutMessage("设置Tcpip成功!", "Set Tcpip Succeed!", CommRtn.SUCCEED);
             }
             else
             {
-                OutPut.OutPutMessage("设置Tcpip失败!", "Set Tcpip Fail!", CommRtn.Failure);
+                OutPut.OutPutMessage("设置Tcpip失败!", "Set Tcpip Fail!", CommRtn.FAIL);
             }
         }
         #endregion
@@ -211,12 +210,12 @@ namespace NewPassive
             int flag = SystemPub.PComm.GetTcpip(ref SystemPub.TcpipParameter);
             if (flag == 0)
             {
-                OutPut.OutPutMessage("获取Tcpip成功!", "Get Tcpip Succeed!", CommRtn.Success);
+                OutPut.OutPutMessage("获取Tcpip成功!", "Get Tcpip Succeed!", CommRtn.SUCCEED);
                 ShowTcpipParaInfo(SystemPub.TcpipParameter);
             }
             else
             {
-                OutPut.OutPutMessage("获取Tcpip失败!", "Get Tcpip Fail", CommRtn.Failure);
+                OutPut.OutPutMessage("获取Tcpip失败!", "Get Tcpip Fail", CommRtn.FAIL);
             }
         }
         #endregion
@@ -285,11 +284,11 @@ namespace NewPassive
             int flag = SystemPub.PComm.InitSyris(SetSyrisBuffer());
             if (flag == 0)
             {
-                OutPut.OutPutMessage("初始化Syris成功!", "Init Syris Succeed!", CommRtn.Success);
+                OutPut.OutPutMessage("初始化Syris成功!", "Init Syris Succeed!", CommRtn.SUCCEED);
             }
             else
             {
-                OutPut.OutPutMessage("初始化Syris失败!", "Init Syris Fail!", CommRtn.Failure);
+                OutPut.OutPutMessage("初始化Syris失败!", "Init Syris Fail!", CommRtn.FAIL);
             }
         }
         #region  Set Syris
@@ -301,11 +300,11 @@ namespace NewPassive
             int flag = SystemPub.PComm.SetSyris(SetSyrisBuffer());
             if (flag == 0)
             {
-                OutPut.OutPutMessage("设置Syris成功!", "Set Syris Succeed!", CommRtn.Success);
+                OutPut.OutPutMessage("设置Syris成功!", "Set Syris Succeed!", CommRtn.SUCCEED);
             }
             else
             {
-                OutPut.OutPutMessage("设置Syris失败!", "Set Syris Fail!", CommRtn.Failure);
+                OutPut.OutPutMessage("设置Syris失败!", "Set Syris Fail!", CommRtn.FAIL);
             }
         }
         #endregion
@@ -321,12 +320,12 @@ namespace NewPassive
             int flag = SystemPub.PComm.GetSyris(ref para);
             if (flag == 0)
             {
-                OutPut.OutPutMessage("获取Syris成功!", "Get Syris Succeed!", CommRtn.Success);
+                OutPut.OutPutMessage("获取Syris成功!", "Get Syris Succeed!", CommRtn.SUCCEED);
                 ShowSyris(para);
             }
             else
             {
-                OutPut.OutPutMessage("获取Syris失败!", "Get Syris Fail", CommRtn.Failure);
+                OutPut.OutPutMessage("获取Syris失败!", "Get Syris Fail", CommRtn.FAIL);
             }
         }
         #endregion
@@ -427,11 +426,11 @@ namespace NewPassive
                 // later commands use the new address.
                 SystemPub.PComm.ReadInformation.Address = Convert.ToInt32(utxtNewAddr.Text);
                 txtOldAddr.Text = SystemPub.PComm.ReadInformation.Address.ToString();
-                OutPut.OutPutMessage("设置通讯地址成功!", "Set Address Succeed!", CommRtn.Success);
+                OutPut.OutPutMessage("设置通讯地址成功!", "Set Address Succeed!", CommRtn.SUCCEED);
             }
             else
             {
-                OutPut.OutPutMessage("设置通讯地址失败!", "Set Address Fail!", CommRtn.Failure);
+                OutPut.OutPutMessage("设置通讯地址失败!", "Set Address Fail!", CommRtn.FAIL);
             }
         }
         #endregion
@@ -442,11 +441,11 @@ namespace NewPassive
             int flag = SystemPub.PComm.SetSecret();
             if (flag == 0)
             {
-                OutPut.OutPutMessage("加密卡成功!", "Encrypt Card Succeed!", CommRtn.Success);
+                OutPut.OutPutMessage("加密卡成功!", "Encrypt Card Succeed!", CommRtn.SUCCEED);
             }
             else
             {
-                OutPut.OutPutMessage("加密卡失败!", "Encrypt Card Fail!", CommRtn.Failure);
+                OutPut.OutPutMessage("加密卡失败!", "Encrypt Card Fail!", CommRtn.FAIL);
             }
         }
         private void btnSecret_Click(object sender, EventArgs e)
@@ -461,11 +460,11 @@ namespace NewPassive
             int flag = SystemPub.PComm.SetReset();
             if (flag == 0)
             {
-                OutPut.OutPutMessage("软重启成功!", "Soft Reset Succeed!", CommRtn.Success);
+                OutPut.OutPutMessage("软重启成功!", "Soft Reset Succeed!", CommRtn.SUCCEED);
             }
             else
             {
-                OutPut.OutPutMessage("软重启失败!", "Soft Reset Fail!", CommRtn.Failure);
+                OutPut.OutPutMessage("软重启失败!", "Soft Reset Fail!", CommRtn.FAIL);
             }
         }
         #endregion
@@ -497,11 +496,11 @@ namespace NewPassive
             if (flag == 0)
             {
                 // Any state greater than zero is reported as open.
-                OutPut.OutPutMessage("IO" + position.ToString("0 ") + (state > 0 ? "开" : "关") + " 成功!", "IO" + position.ToString("0 ") + (state > 0 ? "Open" : "Close") + "Succeed!", CommRtn.Success);
+                OutPut.OutPutMessage("IO" + position.ToString("0 ") + (state > 0 ? "开" : "关") + " 成功!", "IO" + position.ToString("0 ") + (state > 0 ? "Open" : "Close") + "Succeed!", CommRtn.SUCCEED);
             }
             else
             {
-                OutPut.OutPutMessage("IO" + position.ToString("0 ") + (state > 0 ? "开" : "关") + " 失败!", "IO" + position.ToString("0 ") + (state > 0 ? "Open" : "Close") + "Fail!", CommRtn.Failure);
+                OutPut.OutPutMessage("IO" + position.ToString("0 ") + (state > 0 ? "开" : "关") + " 失败!", "IO" + position.ToString("0 ") + (state > 0 ? "Open" : "Close") + "Fail!", CommRtn.FAIL);
             }
         }
         private void btnIO1Open_Click(object sender, EventArgs e)

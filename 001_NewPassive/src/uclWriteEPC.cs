@@ -4,7 +4,6 @@ using System.Windows.Forms;
 
 using SOLRINIX.Device;
 using SOLRINIX.Device.UHFReader;
-using SOLRINIX.UI.Dialog;
 
 namespace NewPassive
 {
@@ -23,7 +22,7 @@ namespace NewPassive
             InitializeComponent();
 
             // 注册接收卡号事件
-            SystemPub.PComm.CardReceived += new UHFReader.CardNOReceivedEventHandler(PComm_CardReceived);
+            SystemPub.PComm.CardReceived += new CardNOReceivedEventHandler(PComm_CardReceived);
         }
 
         #endregion
@@ -300,7 +299,7 @@ namespace NewPassive
 
             if (retn == 0)
             {
-                OutPut.OutPutMessage("识别成功!", "Identify Succeed!", SOLRINIX.Device.CommRtn.Normal);
+                OutPut.OutPutMessage("识别成功!", "Identify Succeed!", SOLRINIX.Device.CommRtn.SUCCEED);
 
                 // The card box mask is sized from the length the reader reports, so the displayed
                 // value fits the reported card.
@@ -309,7 +308,7 @@ namespace NewPassive
             }
             else
             {
-                OutPut.OutPutMessage("识别失败!", "Identify Fail!", SOLRINIX.Device.CommRtn.Fail);
+                OutPut.OutPutMessage("识别失败!", "Identify Fail!", SOLRINIX.Device.CommRtn.FAIL);
 
                 this.utxtCard.Value = "";
             }
@@ -330,7 +329,7 @@ namespace NewPassive
 
             if (retn == 0)
             {
-                OutPut.OutPutMessage("读取成功!", "Read Succeed!", SOLRINIX.Device.CommRtn.Normal);
+                OutPut.OutPutMessage("读取成功!", "Read Succeed!", SOLRINIX.Device.CommRtn.SUCCEED);
 
                 this.utxtReadData.InputMask = this.GetUserTextBoxMask(lengthConv);
                 // The received buffer is shown starting at index 1 for lengthConv bytes, so byte 0
@@ -340,7 +339,7 @@ namespace NewPassive
             }
             else
             {
-                OutPut.OutPutMessage("读取失败!", "Read Fail!", SOLRINIX.Device.CommRtn.Fail);
+                OutPut.OutPutMessage("读取失败!", "Read Fail!", SOLRINIX.Device.CommRtn.FAIL);
 
                 this.utxtReadData.Value = "";
             }
@@ -356,11 +355,11 @@ namespace NewPassive
             int retn = SystemPub.PComm.SetEPCCard(blockConv, addressConv, lengthConv, saSndData);
             if (retn == 0)
             {
-                OutPut.OutPutMessage("写卡成功!", "Write Succeed!", SOLRINIX.Device.CommRtn.Normal);
+                OutPut.OutPutMessage("写卡成功!", "Write Succeed!", SOLRINIX.Device.CommRtn.SUCCEED);
             }
             else
             {
-                OutPut.OutPutMessage("写卡失败!", "Write Fail!", SOLRINIX.Device.CommRtn.Fail);
+                OutPut.OutPutMessage("写卡失败!", "Write Fail!", SOLRINIX.Device.CommRtn.FAIL);
             }
         }
 
@@ -385,12 +384,12 @@ namespace NewPassive
 
                     OutPut.OutPutMessage("识别成功!  [单次读卡数 - " + pNOParam.Count.ToString("00") + "]",
                                          "Identify Succeed!  [Count - " + pNOParam.Count.ToString("00") + "]",
-                                         SOLRINIX.Device.CommRtn.Normal);
+                                         SOLRINIX.Device.CommRtn.SUCCEED);
                 }
             }
             else
             {
-                OutPut.OutPutMessage("识别失败!", "Identify Fail!", SOLRINIX.Device.CommRtn.Fail);
+                OutPut.OutPutMessage("识别失败!", "Identify Fail!", SOLRINIX.Device.CommRtn.FAIL);
             }
         }
 
@@ -412,13 +411,13 @@ namespace NewPassive
                 // 16.
                 this.utxtReadData.Value = ConvertData.ByteArrayToHexString(saRcvData, 1, lengthConv);
 
-                OutPut.OutPutMessage("读取成功!", "Read Succeed!", SOLRINIX.Device.CommRtn.Normal);
+                OutPut.OutPutMessage("读取成功!", "Read Succeed!", SOLRINIX.Device.CommRtn.SUCCEED);
             }
             else
             {
                 this.utxtReadData.Value = "";
 
-                OutPut.OutPutMessage("读取失败!", "Read Fail!", SOLRINIX.Device.CommRtn.Fail);
+                OutPut.OutPutMessage("读取失败!", "Read Fail!", SOLRINIX.Device.CommRtn.FAIL);
             }
         }
 
@@ -434,11 +433,11 @@ namespace NewPassive
             int retn = SystemPub.PComm.SetEPCAppointCard(blockConv, addressConv, lengthConv, baWriteDataConv, appointLenConv, baAppointDataConv);
             if (retn == 0)
             {
-                OutPut.OutPutMessage("写卡成功!", "Write Succeed!", SOLRINIX.Device.CommRtn.Normal);
+                OutPut.OutPutMessage("写卡成功!", "Write Succeed!", SOLRINIX.Device.CommRtn.SUCCEED);
             }
             else
             {
-                OutPut.OutPutMessage("写卡失败!", "Write Fail!", SOLRINIX.Device.CommRtn.Fail);
+                OutPut.OutPutMessage("写卡失败!", "Write Fail!", SOLRINIX.Device.CommRtn.FAIL);
             }
         }
 
@@ -555,7 +554,7 @@ namespace NewPassive
 
                 OutPut.OutPutMessage("选中卡: " + this.utxtAppointData.Text,
                                      "Select Card: " + this.utxtAppointData.Text,
-                                     SOLRINIX.Device.CommRtn.Normal);
+                                     SOLRINIX.Device.CommRtn.SUCCEED);
             }
             catch
             {
@@ -563,7 +562,7 @@ namespace NewPassive
 
                 OutPut.OutPutMessage("无选中卡!! ",
                                      "NO Select Card!! ",
-                                     SOLRINIX.Device.CommRtn.Fail);
+                                     SOLRINIX.Device.CommRtn.FAIL);
             }
         }
 
