@@ -49,7 +49,7 @@ namespace SOLRINIX.Database.SQL.Controls
         {
             switch (BaseSettings.AppsLanguage)
             {
-                case BaseSettings.LngType.Ch:
+                case BaseSettings.LngType.Chinese:
                     this.Text = "SQL数据库配置";
                     this.lblSqlName.Text = "服务器名称:";
                     this.lblUserName.Text = "用户名:";
@@ -158,7 +158,7 @@ namespace SOLRINIX.Database.SQL.Controls
                 }
                 else
                 {
-                    MessageBox.Show(((BaseSettings.AppsLanguage == BaseSettings.LngType.Ch) ? "服务器连接失败!" : "Server connecting fail!"),
+                    MessageBox.Show(((BaseSettings.AppsLanguage == BaseSettings.LngType.Chinese) ? "服务器连接失败!" : "Server connecting fail!"),
                         this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 
                     _bExist = false;
@@ -185,7 +185,7 @@ namespace SOLRINIX.Database.SQL.Controls
             // Whitespace-only text passes this test but trims to an empty name.
             if (this.txtDataname.Text.Trim() == "[DBName]" || this.txtDataname.Text == "")
             {
-                MessageBox.Show(((BaseSettings.AppsLanguage == BaseSettings.LngType.Ch) ? "数据库名称错误!" : "The database name wrong!"),
+                MessageBox.Show(((BaseSettings.AppsLanguage == BaseSettings.LngType.Chinese) ? "数据库名称错误!" : "The database name wrong!"),
                      this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 
                 return false;
@@ -226,7 +226,7 @@ namespace SOLRINIX.Database.SQL.Controls
                     }
                     else
                     {
-                        MessageBox.Show(((BaseSettings.AppsLanguage == BaseSettings.LngType.Ch) ? "数据库不存在!" : "The database is not exist!"),
+                        MessageBox.Show(((BaseSettings.AppsLanguage == BaseSettings.LngType.Chinese) ? "数据库不存在!" : "The database is not exist!"),
                             this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 
                         _bExist = false;
@@ -253,7 +253,7 @@ namespace SOLRINIX.Database.SQL.Controls
             ((Button)sender).Parent.Enabled = false;
             if (CheckServer())
             {
-                MessageBox.Show(((BaseSettings.AppsLanguage == BaseSettings.LngType.Ch) ? "服务器连接成功!" : "Server connecting succeed!"),
+                MessageBox.Show(((BaseSettings.AppsLanguage == BaseSettings.LngType.Chinese) ? "服务器连接成功!" : "Server connecting succeed!"),
                     this.Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
             ((Button)sender).Parent.Enabled = true;
@@ -264,7 +264,7 @@ namespace SOLRINIX.Database.SQL.Controls
             ((Button)sender).Parent.Enabled = false;
             if (CheckDB())
             {
-                MessageBox.Show(((BaseSettings.AppsLanguage == BaseSettings.LngType.Ch) ? "数据库存在!" : "The database is exist!"),
+                MessageBox.Show(((BaseSettings.AppsLanguage == BaseSettings.LngType.Chinese) ? "数据库存在!" : "The database is exist!"),
                     this.Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
             ((Button)sender).Parent.Enabled = true;
@@ -307,7 +307,7 @@ namespace SOLRINIX.Database.SQL.Controls
                 }
 
 
-                MessageBox.Show(((BaseSettings.AppsLanguage == BaseSettings.LngType.Ch) ? "配置成功!" : "Config succeed!"),
+                MessageBox.Show(((BaseSettings.AppsLanguage == BaseSettings.LngType.Chinese) ? "配置成功!" : "Config succeed!"),
                           this.Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 
                 OK(sender, e);

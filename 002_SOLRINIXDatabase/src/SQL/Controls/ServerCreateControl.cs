@@ -21,7 +21,7 @@ namespace SOLRINIX.Database.SQL.Controls
         {
             switch (Default.BaseSettings.AppsLanguage)
             {
-                case SOLRINIX.Default.BaseSettings.LngType.CH:
+                case SOLRINIX.Default.BaseSettings.LngType.Chinese:
                     this.Text=@"SQL数据库创建";
                     lblSqlName.Text=@"服务器名称:";
                     lblUserName.Text=@"用户名:";
@@ -80,7 +80,7 @@ namespace SOLRINIX.Database.SQL.Controls
             if (!bResult)
             {
                 ShowState("数据库已存在!", "Database has been there!", 35); 
-                drCommand = MessageBox.Show(SOLRINIX.Default.BaseSettings.AppsLanguage == SOLRINIX.Default.BaseSettings.LngType.CH 
+                drCommand = MessageBox.Show(SOLRINIX.Default.BaseSettings.AppsLanguage == SOLRINIX.Default.BaseSettings.LngType.Chinese 
                     ? "创建一个新的数据库将删除原来的老数据库,是否继续创建新的数据库?" 
                     : "Create a new database will delete the original old database,whether to continue to create new database?",
                     this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question
@@ -116,7 +116,7 @@ namespace SOLRINIX.Database.SQL.Controls
         }
         private void ShowState(string stateCH,string stateEN, int count)
         {
-            lblState.Text = SOLRINIX.Default.BaseSettings.AppsLanguage == SOLRINIX.Default.BaseSettings.LngType.CH ? stateCH : stateEN;
+            lblState.Text = SOLRINIX.Default.BaseSettings.AppsLanguage == SOLRINIX.Default.BaseSettings.LngType.Chinese ? stateCH : stateEN;
             // Callers pass 0 to 100, matching the bar's default range.
             pbrState.Value = count;
             // The work runs on the UI thread, so without this the label and bar would not repaint
@@ -125,7 +125,7 @@ namespace SOLRINIX.Database.SQL.Controls
         }
         private void EndProc(string stateCH,string stateEN)
         {
-            String str=SOLRINIX.Default.BaseSettings.AppsLanguage == SOLRINIX.Default.BaseSettings.LngType.CH ? stateCH : stateEN;
+            String str=SOLRINIX.Default.BaseSettings.AppsLanguage == SOLRINIX.Default.BaseSettings.LngType.Chinese ? stateCH : stateEN;
             ShowState("", "",0);
             // A new backup name is set after each attempt, so the next try does not hit an
             // existing file.
