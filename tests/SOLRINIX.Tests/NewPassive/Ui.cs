@@ -27,7 +27,8 @@ namespace SOLRINIX.Tests.Passive
             using (ManualResetEventSlim done = new ManualResetEventSlim())
             {
                 queue.Add(() => { try { action(); } catch (Exception e) { error = e; } finally { done.Set(); } });
-                done.Wait();
+                // A modal dialog left open would block the UI thread for good.
+                if (!done.Wait(60000)) throw new TimeoutException("The UI thread did not finish in time.");
             }
             if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
         }
