@@ -42,6 +42,20 @@ namespace SOLRINIX.Tests
             return dir;
         }
 
+        /// <summary>
+        /// Links a pty at link to the stand-in's port, as stubs/serial_bridge.sh does; kill the
+        /// returned socat when done.
+        /// </summary>
+        public Process SerialBridge(string link)
+        {
+            // A link left by an earlier bridge points at a closed pty.
+            File.Delete(link);
+            Process socat = Process.Start(new ProcessStartInfo("socat",
+                "pty,link=" + link + ",raw,echo=0 tcp:127.0.0.1:" + Port) { UseShellExecute = false });
+            WaitFor(() => File.Exists(link));
+            return socat;
+        }
+
         /// <summary> Waits until the condition holds or the time is up. </summary>
         public static bool WaitFor(Func<bool> condition, int milliseconds = 5000)
         {

@@ -1,6 +1,5 @@
 using System;
 using System.Diagnostics;
-using System.IO;
 using System.Windows.Forms;
 using NewPassive;
 using SOLRINIX.Components;
@@ -99,12 +98,9 @@ namespace SOLRINIX.Tests.Passive
         public void ConnectBySerialPortThroughTheBridge()
         {
             string link = "/dev/ttyUSB7";
-            File.Delete(link);
-            Process socat = Process.Start(new ProcessStartInfo("socat",
-                "pty,link=" + link + ",raw,echo=0 tcp:127.0.0.1:" + reader.Port) { UseShellExecute = false });
+            Process socat = reader.SerialBridge(link);
             try
             {
-                Assert.True(StandIn.WaitFor(() => File.Exists(link)));
                 Ui.Run(() =>
                 {
                     Tab(0);

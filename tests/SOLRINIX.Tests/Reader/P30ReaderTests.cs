@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
-using System.IO;
 using System.Text;
 using SOLRINIX.Device;
 using SOLRINIX.Device.UHFReader;
@@ -238,13 +237,9 @@ namespace SOLRINIX.Tests.Reader
         public void ASerialPortThroughTheBridgeCarriesTheFrames()
         {
             string link = "/dev/ttyUSB8";
-            // A link left by an earlier bridge points at a closed pty.
-            File.Delete(link);
-            Process socat = Process.Start(new ProcessStartInfo("socat",
-                "pty,link=" + link + ",raw,echo=0 tcp:127.0.0.1:" + reader.Port) { UseShellExecute = false });
+            Process socat = reader.SerialBridge(link);
             try
             {
-                Assert.True(StandIn.WaitFor(() => File.Exists(link)));
                 PComm serial = new PComm();
                 Assert.Equal(0, serial.Connect(link, 9600, CommType.Serial));
                 Assert.Equal(CommType.Serial, serial.Type);
