@@ -71,7 +71,6 @@ namespace NewPassive
         {
             uclConnect.UnloadPara();
             SSOption.Save();
-            SystemPub.PComm.DisConnect();
         }
     }
 }
