@@ -39,8 +39,8 @@ def us_varchar(text):
     return struct.pack("<H", len(text)) + text.encode("utf-16-le")
 
 
-def done(status=0, rowcount=0, token=0xFD):
-    return struct.pack("<BHHQ", token, status, 0, rowcount)
+def done(status=0, rowcount=0):
+    return struct.pack("<BHHQ", 0xFD, status, 0, rowcount)
 
 
 def envchange(kind, new, old):

@@ -104,7 +104,6 @@ class Reader:
         self.outputs = {1: 0, 2: 0}
         self.epc_tags = [EpcTag(e) for e in epcs]
         self.iso_tags = [Iso6BTag(u) for u in uids]
-        self.encrypted = False
 
     @property
     def antenna(self):
@@ -147,10 +146,7 @@ class Reader:
             self.outputs[data[0]] = data[1]
             return 0, b""
         if cmd == 0x30:
-            if not self.epc_tags:
-                return 1, b""
-            self.encrypted = True
-            return 0, b""
+            return (0, b"") if self.epc_tags else (1, b"")
         if cmd == 0x8F:
             self.blocks = dict(FACTORY)
             return 0, b""
