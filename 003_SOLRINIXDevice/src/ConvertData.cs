@@ -93,9 +93,9 @@ namespace SOLRINIX.Device
         public static byte[] TimeToShortBytes(DateTime datetime)
         {
             byte[] dateTime = new byte[2];
-            // Packed little-endian word: bits 11..15 hour, bits 5..10 minute, bits 0..4 the raw
-            // Second value.
-            int Result = (datetime.Hour << 11) | (datetime.Minute << 5) | (datetime.Second);
+            // Packed little-endian word: bits 11..15 hour, bits 5..10 minute, bits 0..4 the
+            // second in two-second units, as the decoders read it.
+            int Result = (datetime.Hour << 11) | (datetime.Minute << 5) | (datetime.Second / 2);
             dateTime[0] = (byte)(Result);
             dateTime[1] = (byte)(Result >> 8);
             return dateTime;

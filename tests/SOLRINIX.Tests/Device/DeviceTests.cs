@@ -76,21 +76,20 @@ namespace SOLRINIX.Tests.Device
         [Fact]
         public void DatesPackAndUnpack()
         {
-            DateTime when = new DateTime(2021, 3, 4, 5, 6, 8);
+            DateTime when = new DateTime(2021, 3, 4, 5, 6, 40);
             byte[] date = ConvertData.DateToShortBytes(when);
             Assert.Equal(new byte[] { 0x64, 0x2A }, date);
-            byte[] time = ConvertData.TimeToShortBytes(new DateTime(2021, 3, 4, 5, 6, 4));
-            // The time word keeps the raw second, which the readers take as half seconds.
+            byte[] time = ConvertData.TimeToShortBytes(when);
             Assert.Equal(when, ConvertData.ShortBytesToDateTime(date, time));
             Assert.Equal(when, ConvertData.ShortBytesToDateTime(new byte[] { date[0], date[1], time[0], time[1] }, 0));
             Assert.Equal(new DateTime(2021, 3, 4, 0, 0, 1), ConvertData.ShortBytesToDate(date));
-            Assert.Equal(new DateTime(1, 1, 1, 5, 6, 8), ConvertData.ShortBytesToTime(time));
+            Assert.Equal(new DateTime(1, 1, 1, 5, 6, 40), ConvertData.ShortBytesToTime(time));
 
             byte[] longBytes = ConvertData.DateTimeToLongBytes(when);
-            Assert.Equal(new byte[] { 21, 3, 4, (byte)DayOfWeek.Thursday, 5, 6, 8 }, longBytes);
+            Assert.Equal(new byte[] { 21, 3, 4, (byte)DayOfWeek.Thursday, 5, 6, 40 }, longBytes);
             Assert.Equal(when, ConvertData.LongBytesToDateTime(longBytes));
-            Assert.Equal(when, ConvertData.ConvertDateTime(new byte[] { 21, 3, 4, 5, 6, 8 }));
-            Assert.Equal(when, ConvertData.ConvertDateTime(21, 3, 4, 5, 6, 8));
+            Assert.Equal(when, ConvertData.ConvertDateTime(new byte[] { 21, 3, 4, 5, 6, 40 }));
+            Assert.Equal(when, ConvertData.ConvertDateTime(21, 3, 4, 5, 6, 40));
         }
 
         [Fact]
