@@ -1108,9 +1108,8 @@ namespace SOLRINIX.Database.Access
                     Directory.CreateDirectory(pathName);
                 }
 
-                // One log file is kept per day. Its name uses ToShortDateString, so it follows the
-                // machine's culture settings.
-                pathName += @"\Access" + DateTime.Now.ToShortDateString() + ".ini";
+                // One log file is kept per day, named by a date form without path separators.
+                pathName += @"\Access" + DateTime.Now.ToString("yyyy-MM-dd") + ".ini";
                 // Opening with FileMode.Append creates the file if it does not exist, before the
                 // writer appends to it.
                 FileStream f = new FileStream(pathName, FileMode.Append, FileAccess.Write);

@@ -69,6 +69,8 @@ namespace SOLRINIX.Tests.Database
             File.WriteAllText(file, "x");
             Assert.True(access.DropDataBase());
             Assert.False(File.Exists(file));
+            string log = Path.Combine(System.Windows.Forms.Application.StartupPath, "Log", "Access" + DateTime.Now.ToString("yyyy-MM-dd") + ".ini");
+            Assert.EndsWith("] The access database is drop.", File.ReadAllText(log, System.Text.Encoding.GetEncoding("gb2312")).TrimEnd());
         }
 
         [Fact]
