@@ -36,8 +36,8 @@ namespace SOLRINIX.Device.UHFReader
             // array. RemoteID {0, 0, 0, 0x01} goes out as 01 00 00 00. The result is 12 bytes.
             List<byte> list = new List<byte>();
 
-            // All three IDs must hold at least 4 bytes. A shorter array set through SetRemoteID,
-            // SetLocalID or SetMaskID throws here, outside any try.
+            // All three IDs must hold at least 4 bytes. SetRemoteID, SetLocalID and SetMaskID
+            // refuse shorter ones; a shorter array assigned to a property throws here.
             list.Add(this.RemoteID[3]);
             list.Add(this.RemoteID[2]);
             list.Add(this.RemoteID[1]);
@@ -109,9 +109,11 @@ namespace SOLRINIX.Device.UHFReader
         {
             try
             {
-                // Any length is accepted here. If the conversion throws, the previous array stays
-                // in place.
-                this.RemoteID = ConvertData.HexStringToByteArray(id);
+                // Fewer than 4 bytes is refused, as ToArray and AddRange use bytes 0 to 3. If the
+                // conversion throws, the previous array stays in place.
+                byte[] value = ConvertData.HexStringToByteArray(id);
+                if (value.Length < 4) return false;
+                this.RemoteID = value;
                 return true;
             }
             catch { }
@@ -133,7 +135,9 @@ namespace SOLRINIX.Device.UHFReader
         {
             try
             {
-                this.LocalID = ConvertData.HexStringToByteArray(id);
+                byte[] value = ConvertData.HexStringToByteArray(id);
+                if (value.Length < 4) return false;
+                this.LocalID = value;
                 return true;
             }
             catch { }
@@ -155,7 +159,9 @@ namespace SOLRINIX.Device.UHFReader
         {
             try
             {
-                this.MaskID = ConvertData.HexStringToByteArray(id);
+                byte[] value = ConvertData.HexStringToByteArray(id);
+                if (value.Length < 4) return false;
+                this.MaskID = value;
                 return true;
             }
             catch { }
@@ -201,9 +207,9 @@ namespace SOLRINIX.Device.UHFReader
         /// <returns></returns>
         public CanbusParameters Clone()
         {
-            // Shallow copy: the clone shares the three ID arrays, so AddRange on either instance
-            // changes both.
-            return (CanbusParameters)this.MemberwiseClone();
+            // The clone gets copies of the three ID arrays, so AddRange on either instance leaves
+            // the other unchanged.
+            return (CanbusParameters)((ICloneable)this).Clone();
         }
 
         #region ICloneable
@@ -214,11 +220,9 @@ namespace SOLRINIX.Device.UHFReader
         object ICloneable.Clone()
         {
             CanbusParameters p = new CanbusParameters();
-            // These assignments share the arrays rather than copying them. The fresh arrays made
-            // by the constructor are dropped.
-            p.RemoteID = this.RemoteID;
-            p.LocalID = this.LocalID;
-            p.MaskID = this.MaskID;
+            p.RemoteID = (byte[])this.RemoteID.Clone();
+            p.LocalID = (byte[])this.LocalID.Clone();
+            p.MaskID = (byte[])this.MaskID.Clone();
             return p;
         }
 

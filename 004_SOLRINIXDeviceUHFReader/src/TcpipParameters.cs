@@ -260,10 +260,12 @@ namespace SOLRINIX.Device.UHFReader
             string str = null;
             try
             {
-                // Replaces the Mac array instead of writing into it, so a clone that shared the
-                // old array keeps the old MAC.
+                // Replaces the Mac array instead of writing into it. Fewer than 6 bytes is
+                // refused, as MacToString and ToArray use bytes 0 to 5.
                 str = mac.Replace("-", "");
-                Mac = ConvertData.HexStringToByteArray(str);
+                byte[] value = ConvertData.HexStringToByteArray(str);
+                if (value.Length < 6) return false;
+                Mac = value;
                 return true;
             }
             catch
@@ -320,21 +322,19 @@ namespace SOLRINIX.Device.UHFReader
         /// <returns>返回克隆的TcpipParameters对象</returns>
         public TcpipParameters Clone()
         {
-            // Shallow copy: the IP, Mask, GateWay and Mac arrays are shared. SetIP, SetMask,
-            // SetGateWay or AddRange on either object changes both.
-            return (TcpipParameters)this.MemberwiseClone();
+            // The clone gets copies of the IP, Mask, GateWay and Mac arrays, so SetIP, SetMask,
+            // SetGateWay or AddRange on either object leaves the other unchanged.
+            return (TcpipParameters)((ICloneable)this).Clone();
         }
 
         Object ICloneable.Clone()
         {
-            // The arrays allocated by this constructor are replaced by references to this object's
-            // arrays, so this clone shares them too.
             TcpipParameters tcpipParameter = new TcpipParameters();
-            tcpipParameter.IP = this.IP;
-            tcpipParameter.Mask = this.Mask;
-            tcpipParameter.GateWay = this.GateWay;
+            tcpipParameter.IP = (byte[])this.IP.Clone();
+            tcpipParameter.Mask = (byte[])this.Mask.Clone();
+            tcpipParameter.GateWay = (byte[])this.GateWay.Clone();
             tcpipParameter.Port = this.Port;
-            tcpipParameter.Mac = this.Mac;
+            tcpipParameter.Mac = (byte[])this.Mac.Clone();
             return tcpipParameter;
         }
     }

@@ -129,6 +129,12 @@ namespace SOLRINIX.Tests.Device
             Assert.Equal("0A0B0C0D", read.RemoteIDToString());
             Assert.Equal("01020304", read.LocalIDToString());
             Assert.Equal("FFFF0000", read.MaskIDToString());
+            Assert.False(sent.SetRemoteID("0A0B"));
+            Assert.Equal("0A0B0C0D", sent.RemoteIDToString());
+
+            CanbusParameters copy = sent.Clone(), other = (CanbusParameters)((ICloneable)sent).Clone();
+            Assert.True(copy.AddRange(new byte[12]) && other.AddRange(new byte[12]));
+            Assert.Equal(read.ToArray(), sent.ToArray());
             Assert.False(read.AddRange(new byte[11]));
         }
 
@@ -147,6 +153,9 @@ namespace SOLRINIX.Tests.Device
             Assert.Equal("10.0.0.1", read.GateWayToString());
             Assert.Equal("01-02-0A-0B-C0-FF", read.MacToString());
             Assert.Equal(4001, read.Port);
+            TcpipParameters copy = sent.Clone(), other = (TcpipParameters)((ICloneable)sent).Clone();
+            Assert.True(copy.AddRange(read.ToArray()) && copy.SetIP("10.9.9.9") && other.SetIP("10.8.8.8"));
+            Assert.Equal("10.0.0.7", sent.IPToString());
             Assert.False(read.SetIP("10.0.0"));
             Assert.False(read.SetMask("256.0.0.0"));
             Assert.False(read.SetGateWay("a.b.c.d"));

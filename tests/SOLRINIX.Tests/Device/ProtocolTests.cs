@@ -102,7 +102,8 @@ namespace SOLRINIX.Tests.Device
 
         public P30StreamTests()
         {
-            manage.CommandReceived += (s, e) => received.Add(e.Command.Clone());
+            // Handlers may keep the event's object.
+            manage.CommandReceived += (s, e) => received.Add(e.Command);
         }
 
         void Feed(params byte[] chunk)
@@ -132,6 +133,8 @@ namespace SOLRINIX.Tests.Device
             chunk.AddRange(Frame(0xCC, 0x02, 0x00, 0x01, 0x00, 0x03, 0x01, 0xAB, 0xCD));
             // A multi-card frame: count 1, record length 4 (antenna, 2 card bytes, XOR).
             chunk.AddRange(Frame(0xCC, 0x02, 0x00, 0x11, 0x00, 0x01, 0x04, 0x01, 0x12, 0x34, (byte)Checksum.XOR(new byte[] { 1, 0x12, 0x34 }, 0, 3)));
+            // A frame this parser does not know raises nothing.
+            chunk.AddRange(Frame(0xCC, 0x02, 0x00, 0x81, 0x00, 0x01, 0x1E));
             Feed(chunk.ToArray());
             Assert.Equal(2, received.Count);
             Assert.Equal("01ABCD", received[0].DataString);
@@ -168,7 +171,8 @@ namespace SOLRINIX.Tests.Device
 
         public P20StreamTests()
         {
-            manage.CommandReceived += (s, e) => received.Add(e.Command.Clone());
+            // Handlers may keep the event's object.
+            manage.CommandReceived += (s, e) => received.Add(e.Command);
         }
 
         void Feed(byte[] chunk)
@@ -195,6 +199,7 @@ namespace SOLRINIX.Tests.Device
             List<byte> chunk = new List<byte> { 0x01, 0x02 };
             chunk.AddRange(Frame(P20.PConstClass.IDEN_6B, 0x01, 0xAB));
             chunk.AddRange(Frame(P20.PConstClass.GET_6C, 0x01, 0x12, 0x34));
+            chunk.AddRange(Frame(P20.PConstClass.GET_PARA, 0x01));
             Feed(chunk.ToArray());
             Assert.Equal(2, received.Count);
             Assert.Equal(P20.PConstClass.IDEN_6B, received[0].CID);

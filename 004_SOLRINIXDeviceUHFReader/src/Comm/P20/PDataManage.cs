@@ -52,6 +52,10 @@ namespace SOLRINIX.Device.UHFReader.Comm.P20
                     if (inputBuffer.Count < 6)
                         break;
 
+                    // Each frame gets its own object and flag, so a handler may keep the object and
+                    // a frame of any other command raises no event.
+                    _cmdInfo = new CommandParameters();
+                    bOk = false;
                     // 地址
                     _cmdInfo.Address = Convert.ToInt32(inputBuffer[1] + inputBuffer[2] * 256);
                     // 命令

@@ -68,6 +68,10 @@ namespace SOLRINIX.Device.UHFReader.Comm.P30
                     //处理完之后可能已经没有数据了
                     if (inputBuffer.Count < 7)
                         break;
+                    // Each frame gets its own object and flag, so a handler may keep the object and
+                    // a frame that is not recognised raises no event.
+                    info = new CommandParameters();
+                    handle = false;
                     //地址是2字节，低位在前
                     info.Address = Convert.ToInt32(inputBuffer[1] + inputBuffer[2] * 0x100);
                     // CID1 is the low byte and CID2 the high byte, so CID1 0x11 with CID2 0x00
@@ -144,7 +148,7 @@ namespace SOLRINIX.Device.UHFReader.Comm.P30
             {
                 throw ex;
             }
-            // The return value tells whether any frame was handled during this call.
+            // The return value tells whether the last frame looked at was handled.
             return handle;
         }
 
