@@ -59,7 +59,7 @@ namespace SOLRINIX.Device
     /// <summary>
     /// 通信基类
     /// </summary>
-    public class CommBase
+    public class CommBase : IDisposable
     {
         #region 退出接收线程
         /// <summary>
@@ -67,10 +67,19 @@ namespace SOLRINIX.Device
         /// </summary>
         ~CommBase()
         {
+            Dispose();
+        }
+        /// <summary>
+        /// Stops the receive thread and closes the port and socket. The running thread holds the
+        /// object, so the finalizer cannot run before this is called.
+        /// </summary>
+        public void Dispose()
+        {
             ThreadAStop();
             DisConnect();
             sk = null;
             sp.Dispose();
+            GC.SuppressFinalize(this);
         }
         #endregion
         #region 接收线程
@@ -87,9 +96,9 @@ namespace SOLRINIX.Device
         /// </summary>
         private void ThreadAProc()
         {
-            // Runs for the life of the object and polls every ThreadASpeed ms. It only reads in
+            // Runs until Dispose and polls every ThreadASpeed ms. It only reads in
             // Active mode, so in Passive mode replies stay buffered for Communication. Exceptions
-            // are swallowed so the loop keeps running.
+            // are caught so the loop keeps running.
             while (true)
             {
                 try
@@ -143,7 +152,12 @@ namespace SOLRINIX.Device
                         }
                     }
                 }
-                catch { }
+                catch
+                {
+                    // A serial port that fails while being read is closed and marked down, so the
+                    // next Communication reopens it.
+                    if (_commType == CommType.Serial && _commMode == CommMode.Active && IsConnected) { DisConnect(); IsConnected = false; }
+                }
                 Thread.Sleep(ThreadASpeed);
             }
         }
@@ -310,8 +324,9 @@ namespace SOLRINIX.Device
                         }
                     case CommType.Net:
                         {
-                            // This TcpClient constructor connects synchronously and replaces the
-                            // previous client.
+                            // The previous client is closed, then this TcpClient constructor
+                            // connects synchronously and replaces it.
+                            sk.Close();
                             sk = new TcpClient(this.IP, this.IPPort);
                             IsConnected = sk.Connected;
                             break;
@@ -337,7 +352,8 @@ namespace SOLRINIX.Device
         {
             // A host matching a dotted IPv4 address selects TCP with rateOrPort as the port.
             // Anything else, such as "COM3", is a serial port name with rateOrPort as the baud
-            // rate.
+            // rate. The open link is closed before the type changes.
+            DisConnect();
             this._commType = CommType.Serial;
             if (IsIPv4(host)) this._commType = CommType.Net;
             return Connect(host, rateOrPort, this._commType);
@@ -351,6 +367,8 @@ namespace SOLRINIX.Device
         /// <returns></returns>
         public virtual int Connect(string host, int rateOrPort, CommType type)
         {
+            // The open link is closed while _commType still names it.
+            DisConnect();
             this._commType = type;
             switch (this._commType)
             {

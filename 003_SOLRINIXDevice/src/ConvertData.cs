@@ -168,7 +168,7 @@ namespace SOLRINIX.Device
                                  (shortDate[0] & 0x1F),
                                 0,
                                 0,
-                                1);
+                                0);
         }
         /// <summary>
         /// 将短字节转换成时间
@@ -234,7 +234,8 @@ namespace SOLRINIX.Device
             try
             {
                 //将结构体拷到分配好的内存空间  
-                Marshal.StructureToPtr(packet, ptr, true);
+                // The memory is fresh, so there is no old structure in it to free first.
+                Marshal.StructureToPtr(packet, ptr, false);
                 //从ptr 的offset 处开始读，读body.Length个 到body里  
                 Marshal.Copy(ptr, body, 0, offset);
             }
@@ -330,7 +331,7 @@ namespace SOLRINIX.Device
             int j = 0;
             for (int i = 0; i < recoures.Length; ++i)
             {
-                if (recoures[i] == 0x10 && recoures[i + 1] == 0x10)
+                if (recoures[i] == 0x10 && i + 1 < recoures.Length && recoures[i + 1] == 0x10)
                 {
                     outdata[j] = 0x10;
                     i++;

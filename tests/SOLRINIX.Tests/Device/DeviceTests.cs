@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Net;
+using System.Net.Sockets;
 using System.Text;
 using SOLRINIX.Device;
 using SOLRINIX.Device.UHFReader;
@@ -82,7 +84,7 @@ namespace SOLRINIX.Tests.Device
             byte[] time = ConvertData.TimeToShortBytes(when);
             Assert.Equal(when, ConvertData.ShortBytesToDateTime(date, time));
             Assert.Equal(when, ConvertData.ShortBytesToDateTime(new byte[] { date[0], date[1], time[0], time[1] }, 0));
-            Assert.Equal(new DateTime(2021, 3, 4, 0, 0, 1), ConvertData.ShortBytesToDate(date));
+            Assert.Equal(new DateTime(2021, 3, 4), ConvertData.ShortBytesToDate(date));
             Assert.Equal(new DateTime(1, 1, 1, 5, 6, 40), ConvertData.ShortBytesToTime(time));
 
             byte[] longBytes = ConvertData.DateTimeToLongBytes(when);
@@ -99,6 +101,25 @@ namespace SOLRINIX.Tests.Device
             Assert.Equal(258, ConvertData.ByteTOint32(new byte[] { 0, 0, 1, 2 }));
             Assert.Equal(new byte[] { 0, 0, 0, 0, 0, 0, 1, 2 }, ConvertData.Int64Tobyte(258));
             Assert.Equal(258L, ConvertData.ByteTOint64(new byte[] { 0, 0, 0, 0, 0, 0, 1, 2 }));
+        }
+    }
+
+    public class CommBaseTests
+    {
+        [Fact]
+        public void DisposeClosesTheLink()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            CommBase comm = new CommBase();
+            Assert.Equal(0, comm.Connect("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port));
+            using (Socket peer = listener.AcceptSocket())
+            {
+                comm.Dispose();
+                peer.ReceiveTimeout = 2000;
+                Assert.Equal(0, peer.Receive(new byte[1]));
+            }
+            listener.Stop();
         }
     }
 

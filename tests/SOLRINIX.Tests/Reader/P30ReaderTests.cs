@@ -245,7 +245,11 @@ namespace SOLRINIX.Tests.Reader
                 Assert.Equal(CommType.Serial, serial.Type);
                 Assert.Equal(0, serial.GetInfomation());
                 Assert.Equal(1, serial.ReadInformation.Address);
+                // Switching to the network closes the serial port first.
+                Assert.Equal(0, serial.Connect("127.0.0.1", reader.Port));
+                Assert.Equal(0, serial.GetInfomation());
                 Assert.Equal(0, serial.DisConnect());
+                Assert.False(serial.IsConnected);
             }
             finally
             {
