@@ -175,6 +175,8 @@ namespace NewPassive
                     DeviceParameters paras = new DeviceParameters();
                     paras.Address = 00;
                     ShowTitle(paras);
+                    // The link opened but no reader answered, so it is closed again.
+                    SystemPub.PComm.DisConnect();
 
                     OutPut.OutPutMessage("通讯失败!", "Communication Fail!", CommRtn.FAIL);
                 }
@@ -198,7 +200,8 @@ namespace NewPassive
         {
             int iRtn;
             iRtn = SystemPub.PComm.DisConnect();
-            OutPut.OutPutMessage("断开连接成功!", "DisConnect Succeed!");
+            if (iRtn == 0) OutPut.OutPutMessage("断开连接成功!", "DisConnect Succeed!");
+            else OutPut.OutPutMessage("断开连接失败!", "DisConnect Fail!", CommRtn.FAIL);
             // The Connect button comes back enabled only when DisConnect returned 0; on any other
             // code the panel stays in its connected state, with Disconnect still enabled.
             btnSerialConnect.Enabled = (iRtn == 0 ? true : false);
@@ -241,6 +244,8 @@ namespace NewPassive
                     DeviceParameters paras = new DeviceParameters();
                     paras.Address = 00;
                     ShowTitle(paras);
+                    // The link opened but no reader answered, so it is closed again.
+                    SystemPub.PComm.DisConnect();
 
                     OutPut.OutPutMessage("通讯失败!", "Communication Fail!", CommRtn.FAIL);
                 }
@@ -263,7 +268,8 @@ namespace NewPassive
         {
             int iRtn;
             iRtn = SystemPub.PComm.DisConnect();
-            OutPut.OutPutMessage("断开连接成功!", "DisConnect Succeed!");
+            if (iRtn == 0) OutPut.OutPutMessage("断开连接成功!", "DisConnect Succeed!");
+            else OutPut.OutPutMessage("断开连接失败!", "DisConnect Fail!", CommRtn.FAIL);
             btnNetConnect.Enabled = ((iRtn == 0) ? true : false);
             btnNetDisConnect.Enabled = (!btnNetConnect.Enabled);
 

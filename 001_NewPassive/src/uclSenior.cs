@@ -161,9 +161,8 @@ namespace NewPassive
         /// </summary>
         private void SetTcpip()
         {
-            // All four fields are validated before GetTcpipParaInfo runs, so the reader never
-            // receives a partly parsed set. The port is not checked here, and non-numeric port
-            // text throws from Convert.ToInt32.
+            // All five fields are validated before GetTcpipParaInfo runs, so the reader never
+            // receives a partly parsed set.
             if (!BaseRegexValidate.IsIPv4(txtTCPIP.Text.ToString().Trim()))
             {
                 OutPut.OutPutMessage("IP地址错误!", "IP Address Error!", CommRtn.FAIL);
@@ -182,6 +181,11 @@ namespace NewPassive
             if (!BaseRegexValidate.IsMac(txtTCPMac.Text.ToString().Trim()))
             {
                 OutPut.OutPutMessage("Mac地址错误!", "Mac Address Error!", CommRtn.FAIL);
+                return;
+            }
+            if (!int.TryParse(txtTCPPort.Text, out _))
+            {
+                OutPut.OutPutMessage("端口错误!", "Port Error!", CommRtn.FAIL);
                 return;
             }
             TcpipParameters data = GetTcpipParaInfo();

@@ -207,13 +207,22 @@ namespace NewPassive
 
             Application.DoEvents();
 
-            if (!this.btnBasic.Enabled)
+            // A field that does not convert to a byte fails the read instead of leaving the
+            // button disabled.
+            try
             {
-                this.BasicRead();
+                if (!this.btnBasic.Enabled)
+                {
+                    this.BasicRead();
+                }
+                else
+                {
+                    this.AppointRead();
+                }
             }
-            else
+            catch
             {
-                this.AppointRead();
+                OutPut.OutPutMessage("读取失败!", "Read Fail!", SOLRINIX.Device.CommRtn.FAIL);
             }
 
             this.btnRead.Enabled = true;
@@ -223,13 +232,22 @@ namespace NewPassive
         {
             this.btnWrite.Enabled = false;
 
-            if (!this.btnBasic.Enabled)
+            // A field that does not convert to a byte fails the write instead of leaving the
+            // button disabled.
+            try
             {
-                this.BasicWrite();
+                if (!this.btnBasic.Enabled)
+                {
+                    this.BasicWrite();
+                }
+                else
+                {
+                    this.AppointWrite();
+                }
             }
-            else
+            catch
             {
-                this.AppointWrite();
+                OutPut.OutPutMessage("写卡失败!", "Write Fail!", SOLRINIX.Device.CommRtn.FAIL);
             }
 
             this.btnWrite.Enabled = true;
@@ -316,8 +334,8 @@ namespace NewPassive
 
         private void BasicRead()
         {
-            // Convert.ToByte throws on empty, non-numeric or out-of-range (over 255) text. Nothing
-            // in this method catches that.
+            // Convert.ToByte throws on empty, non-numeric or out-of-range (over 255) text; the
+            // click handler reports that as a failed read.
             byte blockConv = Convert.ToByte(this.cmbReadBlock.SelectedIndex);
             byte addressConv = Convert.ToByte(this.ltxtReadAddress.Text);
             byte lengthConv = Convert.ToByte(this.ltxtReadLength.Text);

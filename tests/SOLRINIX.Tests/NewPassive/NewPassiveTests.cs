@@ -1,5 +1,7 @@
 using System;
 using System.Diagnostics;
+using System.Net;
+using System.Net.Sockets;
 using System.Windows.Forms;
 using NewPassive;
 using SOLRINIX.Components;
@@ -88,6 +90,15 @@ namespace SOLRINIX.Tests.Passive
                 ConnectByTcp("127.0.0.300");
                 AssertMessage("IP Address Error!", true);
                 Assert.False(SystemPub.PComm.IsConnected);
+                // A link to something that is not a reader is closed again.
+                TcpListener silent = new TcpListener(IPAddress.Loopback, 0);
+                silent.Start();
+                Ui.Get<TextBox>(connect, "txtIP").Text = "127.0.0.1";
+                Ui.Get<LimitTextBox>(connect, "ltxtIPPort").Text = ((IPEndPoint)silent.LocalEndpoint).Port.ToString();
+                Ui.Click(connect, "btnNetConnect");
+                AssertMessage("Communication Fail!", true);
+                Assert.False(SystemPub.PComm.IsConnected);
+                silent.Stop();
                 Connected();
                 Assert.Contains("Reader Address: 1", Ui.Get<Label>(connect, "lblResult").Text);
                 Assert.False(Ui.Get<Button>(connect, "btnNetConnect").Enabled);
@@ -172,12 +183,19 @@ namespace SOLRINIX.Tests.Passive
                 Connected();
                 Tab(1);
                 Ui.Get<ComboBox>(writeEPC, "cmbWriteBlock").SelectedIndex = 3;
-                Ui.Get<LimitTextBox>(writeEPC, "ltxtWriteAddress").Text = "0";
                 Ui.Get<LimitTextBox>(writeEPC, "ltxtWriteLength").Text = "3";
                 Ui.Get<UserTextBox>(writeEPC, "utxtWriteData").Value = "A1B2C3";
+                // An empty address fails the write and leaves the button usable.
+                Ui.Get<LimitTextBox>(writeEPC, "ltxtWriteAddress").Text = "";
+                Ui.Click(writeEPC, "btnWrite");
+                AssertMessage("Write Fail!", true);
+                Ui.Get<LimitTextBox>(writeEPC, "ltxtWriteAddress").Text = "0";
                 Ui.Click(writeEPC, "btnWrite");
                 AssertMessage("Write Succeed!");
                 Ui.Get<ComboBox>(writeEPC, "cmbReadBlock").SelectedIndex = 3;
+                Ui.Get<LimitTextBox>(writeEPC, "ltxtReadAddress").Text = "";
+                Ui.Click(writeEPC, "btnRead");
+                AssertMessage("Read Fail!", true);
                 Ui.Get<LimitTextBox>(writeEPC, "ltxtReadAddress").Text = "0";
                 Ui.Get<LimitTextBox>(writeEPC, "ltxtReadLength").Text = "3";
                 Ui.Click(writeEPC, "btnRead");
@@ -248,6 +266,11 @@ namespace SOLRINIX.Tests.Passive
                 Ui.Click(senior, "btnSetPara");
                 AssertMessage("Subnet Mask Error!", true);
                 Ui.Get<TextBox>(senior, "txtTCPMask").Text = "255.255.0.0";
+                string port = Ui.Get<TextBox>(senior, "txtTCPPort").Text;
+                Ui.Get<TextBox>(senior, "txtTCPPort").Text = "";
+                Ui.Click(senior, "btnSetPara");
+                AssertMessage("Port Error!", true);
+                Ui.Get<TextBox>(senior, "txtTCPPort").Text = port;
                 Ui.Click(senior, "btnSetPara");
                 AssertMessage("Set Tcpip Succeed!");
                 Assert.Equal("10.0.0.9", SystemPub.TcpipParameter.IPToString());
