@@ -319,7 +319,7 @@ namespace SOLRINIX.Database
         /// <param name="filedNames">参数名称数组</param>
         public void StrInsertContent(out string result, out String[] parameters, string[] filedNames)
         {
-            parameters = filedNames;
+            parameters = (string[])filedNames.Clone();
             result = "(" + parameters[0];
             parameters[0] = "@" + parameters[0];
             for (int i = 1; i < parameters.Length; i++)
@@ -602,7 +602,7 @@ namespace SOLRINIX.Database
         /// <param name="filedNames">参数名称数组</param>
         public void StrUpdateContent(out string result, out String[] parameters, string[] filedNames)
         {
-            parameters = filedNames;
+            parameters = (string[])filedNames.Clone();
             result = parameters[0] + " = @" + parameters[0];
             parameters[0] = "@" + parameters[0];
             for (int i = 1; i < parameters.Length; i++)
@@ -873,11 +873,11 @@ namespace SOLRINIX.Database
         {
             if (result.Length == 0)
             {
-                result = filedName + " real";
+                result = filedName + " bit";
             }
             else
             {
-                result = result + "," + filedName + " real";
+                result = result + "," + filedName + " bit";
             }
             return result;
         }

@@ -93,13 +93,13 @@ namespace SOLRINIX.Database.Access
         #region Handle
         public void Open()
         {
-            // A connection is made only when con is null. Close leaves con set, so Open after
-            // Close does not reopen it; Dispose clears con so the next Open builds a new one.
+            // A connection is made when con is null, and a closed one is opened again, so Open
+            // after Close reopens it; Dispose clears con so the next Open builds a new one.
             if (con == null)
             {
                 con = new OleDbConnection(ConnectString);
-                con.Open();
             }
+            if (con.State == ConnectionState.Closed) con.Open();
         }
 
         public void Close()
@@ -154,15 +154,13 @@ namespace SOLRINIX.Database.Access
         /// <returns></returns>
         public bool ExistsColumn(string tableName, string columnName)
         {
-            string sql = "select count(1) from syscolumns where [id]=object_id(?) and [name]=?";
-            // OLE DB binds parameters by position, not by name. They must be added in the same
-            // order as the ? marks, and the names are ignored.
-            object res = GetSingle(sql, new OleDbParameter("@TableName", tableName), new OleDbParameter("@ColumnName", columnName));
-            if (res == null)
+            // Jet has no syscolumns or object_id, so the provider's column list is asked for the
+            // table and column by name.
+            using (OleDbConnection connection = new OleDbConnection(ConnectString))
             {
-                return false;
+                connection.Open();
+                return connection.GetOleDbSchemaTable(OleDbSchemaGuid.Columns, new object[] { null, null, tableName, columnName }).Rows.Count > 0;
             }
-            return Convert.ToInt32(res) > 0;
         }
 
         /// <summary>
@@ -172,13 +170,16 @@ namespace SOLRINIX.Database.Access
         /// <returns></returns>
         public bool ExistsTab(string tableName)
         {
-            string sql = "select count(*) from sysobjects where id = object_id(?) and OBJECTPROPERTY(id, N'IsUserTable') = 1";
-            // The name is wrapped in brackets before it is passed to object_id, so callers give
-            // the bare table name.
-            object obj = GetSingle(sql, new OleDbParameter("@TableName", "[" + tableName + "]"));
+            // Jet has no sysobjects or object_id, so the provider's table list is asked for a user
+            // table of that name.
+            object obj;
+            using (OleDbConnection connection = new OleDbConnection(ConnectString))
+            {
+                connection.Open();
+                obj = connection.GetOleDbSchemaTable(OleDbSchemaGuid.Tables, new object[] { null, null, tableName, "TABLE" }).Rows.Count;
+            }
             int cmdresult;
-            // GetSingle already turns DBNull into null. An empty or null result counts as 0, which
-            // means the table does not exist.
+            // An empty or null result counts as 0, which means the table does not exist.
             if ((Object.Equals(obj, null)) || (Object.Equals(obj, System.DBNull.Value)))
             {
                 cmdresult = 0;
@@ -713,7 +714,8 @@ namespace SOLRINIX.Database.Access
         public OleDbDataReader ExecuteReader(string SQLString)
         {
             // The connection is not disposed here. CloseConnection makes it close when the caller
-            // closes the returned reader, so every reader must be closed.
+            // closes the returned reader, so every reader must be closed; after an error it is
+            // closed here.
             OleDbConnection connection = new OleDbConnection(ConnectString);
             OleDbCommand cmd = new OleDbCommand(SQLString, connection);
             try
@@ -724,6 +726,7 @@ namespace SOLRINIX.Database.Access
             }
             catch (OleDbException e)
             {
+                connection.Close();
                 throw e;
             }
         }
@@ -748,6 +751,7 @@ namespace SOLRINIX.Database.Access
             }
             catch (OleDbException e)
             {
+                connection.Close();
                 throw e;
             }
 

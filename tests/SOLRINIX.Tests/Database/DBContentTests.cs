@@ -19,7 +19,7 @@ namespace SOLRINIX.Tests.Database
             db.Type = DBCType.CREATE;
             Assert.Equal("Name nvarchar(50)", db.StrContent("", "Name", "x"));
             Assert.Equal("Name nvarchar(50),Code nvarchar(8)", db.StrContent("Name nvarchar(50)", "Code", "x", 8));
-            Assert.Equal("Id int,At datetime,Rate float,On real,Photo image",
+            Assert.Equal("Id int,At datetime,Rate float,On bit,Photo image",
                 db.StrContent(db.StrContent(db.StrContent(db.StrContent(db.StrContent("", "Id", 1), "At", DateTime.Now), "Rate", 1.5f), "On", true), "Photo", (Image)null));
             db.Type = DBCType.INSERT;
             Assert.Equal("(Id,Name,On) Values (7,N'O''Brien','True')",

@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using SOLRINIX.Database.SQL;
 using SOLRINIX.Database.SQL.Controls;
@@ -120,6 +122,34 @@ namespace SOLRINIX.Tests.Database
             Assert.True(sql.ExistsDB(name));
             Assert.Contains("database=" + name, BaseSettings.SqlConnectString);
             Assert.False(sql.CreateDataTable(name, script));
+
+            // Creating it again asks to replace it; with the backup name already taken the
+            // backup fails, so the old database and its data stay.
+            Assert.True(sql.CreateDataTable(name, "CREATE TABLE [Kept] ([Id] int)"));
+            int boxes = 0;
+            Ui.Run(() =>
+            {
+                ServerCreateControl control = new ServerCreateControl();
+                Form form = Host(control);
+                string backupFolder = Ui.Get<TextBox>(control, "txtDataBackup").Text;
+                File.WriteAllText(backupFolder + "\\taken.bak", "");
+                Ui.Get<TextBox>(control, "txtName").Text = "taken.bak";
+                // Answers the replace question, then closes the failure message.
+                Timer answer = new Timer { Interval = 100 };
+                answer.Tick += (s, e) =>
+                {
+                    foreach (Form box in new List<Form>(Application.OpenForms.Cast<Form>()))
+                        if (box != form && box.Modal) { boxes++; box.DialogResult = DialogResult.Yes; }
+                };
+                answer.Start();
+                Ui.Click(control, "btnOK");
+                answer.Dispose();
+                Assert.NotEqual(DialogResult.OK, form.DialogResult);
+                form.Dispose();
+                File.Delete(backupFolder + "\\taken.bak");
+            });
+            Assert.Equal(2, boxes);
+            Assert.False(sql.CreateDataTable(name, "CREATE TABLE [Kept] ([Id] int)"));
             File.Delete(Path.Combine(Application.StartupPath, "Data", name + ".mdf"));
         }
 
@@ -142,7 +172,7 @@ namespace SOLRINIX.Tests.Database
                 DataBackupControl backup = new DataBackupControl();
                 backup.ControlLoad(backup, EventArgs.Empty);
                 Assert.Equal("数据库备份", backup.Text);
-                Assert.EndsWith(DateTime.Now.ToString("DB[yyMMdd].bak"), Ui.Get<TextBox>(backup, "txtPath").Text);
+                Assert.Equal(Application.StartupPath + "\\Backup\\" + DateTime.Now.ToString("DB[yyMMdd].bak"), Ui.Get<TextBox>(backup, "txtPath").Text);
                 backup.Dispose();
 
                 BaseSettings.AppsLanguage = BaseSettings.LngType.English;

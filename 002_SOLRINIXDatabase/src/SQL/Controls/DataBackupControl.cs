@@ -59,9 +59,10 @@ namespace SOLRINIX.Database.SQL.Controls
         /// </summary>
         private void LoadInit()
         {
-            // The default path is built from the startup folder and today's date, so the box is
-            // already filled before the user opens the dialog.
-            this.strBackupPath = Application.StartupPath + "\\Backup" + DateTime.Now.ToString("DB[yyMMdd].bak");
+            // The default path names a file of today's date in the Backup folder under the startup
+            // folder, so the box is already filled before the user opens the dialog.
+            System.IO.Directory.CreateDirectory(Application.StartupPath + "\\Backup");
+            this.strBackupPath = Application.StartupPath + "\\Backup\\" + DateTime.Now.ToString("DB[yyMMdd].bak");
             this.txtPath.Text = this.strBackupPath;
         }
 
@@ -95,6 +96,7 @@ namespace SOLRINIX.Database.SQL.Controls
                 // was entered instead of reusing an earlier one.
                 this.strBackupPath = "";
             }
+            dlgSaveFile.Dispose();
             this.txtPath.Text = this.strBackupPath;
         }
 

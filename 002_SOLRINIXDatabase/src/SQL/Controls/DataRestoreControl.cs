@@ -61,7 +61,7 @@ namespace SOLRINIX.Database.SQL.Controls
         {
             // The default restore path is filled in from the startup folder and the current date
             // and minute, before the user picks a file.
-            this.strRestorePath = Application.StartupPath + "\\Backup" + DateTime.Now.ToString("DB[yyMMdd-HHmm]") + ".bak";
+            this.strRestorePath = Application.StartupPath + "\\Backup\\" + DateTime.Now.ToString("DB[yyMMdd-HHmm]") + ".bak";
             this.txtPath.Text = this.strRestorePath;
         }
 
@@ -92,6 +92,7 @@ namespace SOLRINIX.Database.SQL.Controls
                 // error instead of restoring from an earlier choice.
                 this.strRestorePath = "";
             }
+            dlgOpenFile.Dispose();
             this.txtPath.Text = this.strRestorePath;
         }
 

@@ -115,7 +115,7 @@ namespace SOLRINIX.Database.SQL.Controls
             }
             else
             {
-                this.txtUserName.Text = "sa";
+                this.txtUserName.Text = BaseSettings.SqlID;
                 this.txtPassword.Text = BaseSettings.SqlPassword;
                 this.txtUserName.Enabled = true;
                 this.txtPassword.Enabled = true;

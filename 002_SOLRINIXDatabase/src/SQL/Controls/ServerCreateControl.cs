@@ -67,7 +67,7 @@ namespace SOLRINIX.Database.SQL.Controls
             ShowState("准备创建数据库...", "Going to create the database...", 5); 
 
             //=============检测名称、路径和服务器配置=================
-            bool bResult = !(txtDataname.Text.Trim()=="[DBName]" || txtDataname.Text=="");
+            bool bResult = !(txtDataname.Text.Trim()=="[DBName]" || txtDataname.Text.Trim()=="");
             DialogResult drCommand ;
             if (!bResult) { EndProc("数据库名称错误!", "The database name wrong!"); return; }
 
@@ -229,8 +229,9 @@ namespace SOLRINIX.Database.SQL.Controls
             String sBackupFileName = this.txtDataBackup.Text.Trim() + "\\" + this.txtName.Text.Trim();
 
             CreateDirectoryBasicPath();
-            // 检测备份文件是否有重名的，如果有直接返回
-            if (File.Exists(sBackupFileName)) { return true; }
+            // A backup file of the same name is not overwritten; the backup counts as failed, so
+            // the old database is not replaced without one.
+            if (File.Exists(sBackupFileName)) { return false; }
             return sboOperate.BackupDataBase(SOLRINIX.Default.BaseSettings.SqlDBName, sBackupFileName,
                 SOLRINIX.Default.BaseSettings.SqlServerName,
                 SOLRINIX.Default.BaseSettings.SqlID,
