@@ -75,7 +75,7 @@ namespace SOLRINIX.Device
         /// </summary>
         public void Dispose()
         {
-            ThreadAStop();
+            ReceiveThreadStop();
             DisConnect();
             sk = null;
             sp.Dispose();
@@ -86,17 +86,17 @@ namespace SOLRINIX.Device
         /// <summary>
         /// 接收线程周期, 单位为毫秒
         /// </summary>
-        private const int ThreadASpeed = 200;
+        private const int ReceiveThreadSpeed = 200;
         /// <summary>
         /// 接收线程
         /// </summary>
-        private Thread ThreadA;
+        private Thread receiveThread;
         /// <summary>
         /// 接收线程
         /// </summary>
-        private void ThreadAProc()
+        private void ReceiveThreadProc()
         {
-            // Runs until Dispose and polls every ThreadASpeed ms. It only reads in
+            // Runs until Dispose and polls every ReceiveThreadSpeed ms. It only reads in
             // Active mode, so in Passive mode replies stay buffered for Communication. Exceptions
             // are caught so the loop keeps running.
             while (true)
@@ -119,10 +119,10 @@ namespace SOLRINIX.Device
                                 if (DataReceived != null) DataReceived(sk, new DataReceivedEventArgs(Buffer));
                             }
                             _intDelay++;
-                            // Link probe every DelayTime/ThreadASpeed polls: 1000/200 means every
-                            // 5 polls, about 1 s. A DelayTime below 200 gives 0, so it probes on
-                            // every poll.
-                            if (_intDelay >= (DelayTime / ThreadASpeed))
+                            // Link probe every DelayTime/ReceiveThreadSpeed polls: 1000/200 means
+                            // every 5 polls, about 1 s. A DelayTime below 200 gives 0, so it
+                            // probes on every poll.
+                            if (_intDelay >= (DelayTime / ReceiveThreadSpeed))
                             {
                                 _intDelay = 0;
                                 try
@@ -158,27 +158,25 @@ namespace SOLRINIX.Device
                     // next Communication reopens it.
                     if (_commType == CommType.Serial && _commMode == CommMode.Active && IsConnected) { DisConnect(); IsConnected = false; }
                 }
-                Thread.Sleep(ThreadASpeed);
+                Thread.Sleep(ReceiveThreadSpeed);
             }
         }
 
-        private bool ThreadAStart()
+        private bool ReceiveThreadStart()
         {
-            ThreadA = new Thread(ThreadAProc);
-            if (ThreadA == null) return false;
+            receiveThread = new Thread(ReceiveThreadProc);
             // A background thread, so it does not keep the process alive on exit.
-            ThreadA.IsBackground = true;
-            ThreadA.Start();
+            receiveThread.IsBackground = true;
+            receiveThread.Start();
             return true;
         }
-        private void ThreadAStop()
+        private void ReceiveThreadStop()
         {
-            if ((ThreadA != null) && (ThreadA.ThreadState != System.Threading.ThreadState.Stopped))
+            if ((receiveThread != null) && (receiveThread.ThreadState != System.Threading.ThreadState.Stopped))
             {
-                ThreadA.Abort();
+                receiveThread.Abort();
                 // Waits one poll period for the aborted thread to end.
-                Thread.Sleep(200);
-                return;
+                Thread.Sleep(ReceiveThreadSpeed);
             }
         }
         #endregion
@@ -299,7 +297,7 @@ namespace SOLRINIX.Device
             IP = "192.168.5.115";
             IPPort = 49152;
             DelayTime = 1000;
-            ThreadAStart();
+            ReceiveThreadStart();
         }
         /// <summary>
         /// 连接串口（调用SerialPOrt类的方式）
@@ -501,7 +499,7 @@ namespace SOLRINIX.Device
                     if (sp.BytesToRead > 0)
                     {
                         rcvData = new byte[sp.BytesToRead];
-                        int cnt = sp.Read(rcvData, 0, rcvData.Length);
+                        sp.Read(rcvData, 0, rcvData.Length);
                         _fCount = (int)CommRtn.SUCCEED;
                     }
                     else _fCount = (int)CommRtn.TIMEOUT_RECIVE;
@@ -541,7 +539,7 @@ namespace SOLRINIX.Device
                     if (sk.Available > 0)
                     {
                         rcvData = new byte[sk.Available];
-                        int cnt = sk.GetStream().Read(rcvData, 0, rcvData.Length);
+                        sk.GetStream().Read(rcvData, 0, rcvData.Length);
                         _fCount = (int)CommRtn.SUCCEED;
                     }
                     else _fCount = (int)CommRtn.TIMEOUT_RECIVE;

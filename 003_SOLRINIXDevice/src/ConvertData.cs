@@ -384,11 +384,10 @@ namespace SOLRINIX.Device
         public static string BCDtoSTRING(byte[] j)
         {
             string Msge = "";
-            byte[] DateTime = j;
             // Reverses the caller's array in place, so the last byte's digits come first: {0x12,
             // 0x34} gives "3412".
-            Array.Reverse(DateTime);
-            foreach (byte m in DateTime)
+            Array.Reverse(j);
+            foreach (byte m in j)
             {
                 Msge += BCDtoSTRING(m);
             }
@@ -447,12 +446,11 @@ namespace SOLRINIX.Device
         public static string BCDtoSTRING_A(byte[] j)
         {
             string Msge = "";
-            byte[] DateTime = j;
             // The array is reversed in place, and the digits are then prepended, so the string
             // follows the original order: {0x12, 0x34} gives "1234". The caller's array is left
             // reversed.
-            Array.Reverse(DateTime);
-            foreach (byte m in DateTime)
+            Array.Reverse(j);
+            foreach (byte m in j)
             {
                 Msge = BCDtoSTRING(m) + Msge;
             }
