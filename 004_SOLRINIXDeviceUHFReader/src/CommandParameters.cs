@@ -4,7 +4,7 @@ using System.Diagnostics;
 namespace SOLRINIX.Device.UHFReader
 {
     /// <summary>
-    /// Class that受信したコマンドパラメータを表します
+    /// 受信したコマンドパラメータを表すクラスです
     /// </summary>
     public class CommandParameters : ICloneable
     {
@@ -68,7 +68,7 @@ namespace SOLRINIX.Device.UHFReader
             return this.Name;
         }
         /// <summary>
-        /// コマンド名を含まないインスタンスnを初期化します
+        /// コマンド名を含まないインスタンスを初期化します
         /// </summary>
         public CommandParameters()
         {

@@ -97,7 +97,7 @@ namespace SOLRINIX.Device.UHFReader.Comm.P20
             byte[] sendData = pcCommand.GetInformation();
             byte[] rcvData = new byte[1];
 
-            int res = Communication(ref rcvData, sendData);
+            Communication(ref rcvData, sendData);
 
             // Only a reply of exactly 104 bytes counts as device information; any other length
             // resets the settings and marks the reader as disconnected.
@@ -186,9 +186,9 @@ namespace SOLRINIX.Device.UHFReader.Comm.P20
             if (data.Length >= 21)
             {
                 // 提取标签数量
-                nCount = (int)data[5];
+                nCount = data[5];
                 // 每张标签数据长度
-                int nLen = (int)data[6];
+                int nLen = data[6];
 
                 // 提取标签
                 for (int nIndex = 0; nIndex < nCount; nIndex++)

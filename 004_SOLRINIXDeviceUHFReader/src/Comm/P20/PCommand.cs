@@ -31,11 +31,10 @@ namespace SOLRINIX.Device.UHFReader.Comm.P20
 
             byte[] pcBuff = new byte[nLen];
             pcBuff[nOffset++] = PConstClass.SOI_SEND;
-            // 0xAA, 0xBB is ADDR_INFO low byte first, and 0x80, 0x20 is GET_INFO low byte first.
-            pcBuff[nOffset++] = 0xAA;
-            pcBuff[nOffset++] = 0xBB;
-            pcBuff[nOffset++] = 0x80;
-            pcBuff[nOffset++] = 0x20;
+            pcBuff[nOffset++] = (byte)(PConstClass.ADDR_INFO % 256);
+            pcBuff[nOffset++] = (byte)(PConstClass.ADDR_INFO / 256);
+            pcBuff[nOffset++] = (byte)(PConstClass.GET_INFO % 256);
+            pcBuff[nOffset++] = (byte)(PConstClass.GET_INFO / 256);
             pcBuff[nOffset++] = XorCheckSum(pcBuff, 0, nOffset);
 
             return pcBuff;
@@ -187,7 +186,7 @@ namespace SOLRINIX.Device.UHFReader.Comm.P20
             }
             // The pad byte must come before the checksum so that the XOR covers it.
             if ((length % 2) > 0)
-                pcBuff[nOffset++] = (byte)0x00;
+                pcBuff[nOffset++] = 0x00;
 
             pcBuff[nOffset++] = XorCheckSum(pcBuff, 0, nOffset);
 
@@ -287,10 +286,9 @@ namespace SOLRINIX.Device.UHFReader.Comm.P20
 
             byte[] pcBuff = new byte[nLen];
             pcBuff[nOffset++] = PConstClass.SOI_SEND;
-            // The converter is always addressed with 0xFFFF (ADDR_PUB), whatever the reader's
-            // address.
-            pcBuff[nOffset++] = (byte)0xFF;                      // 指定设备地址
-            pcBuff[nOffset++] = (byte)0xFF;                      // 指定设备地址
+            // The converter is always addressed with ADDR_PUB, whatever the reader's address.
+            pcBuff[nOffset++] = (byte)(PConstClass.ADDR_PUB % 256);          // 指定设备地址
+            pcBuff[nOffset++] = (byte)(PConstClass.ADDR_PUB / 256);          // 指定设备地址
 
             pcBuff[nOffset++] = (byte)(PConstClass.GET_CONVERT % 256);
             pcBuff[nOffset++] = (byte)(PConstClass.GET_CONVERT / 256);
@@ -309,8 +307,8 @@ namespace SOLRINIX.Device.UHFReader.Comm.P20
             byte[] pcBuff = new byte[nLen];
 
             pcBuff[nOffset++] = PConstClass.SOI_SEND;
-            pcBuff[nOffset++] = (byte)0xFF;                      // 指定设备地址
-            pcBuff[nOffset++] = (byte)0xFF;                      // 指定设备地址
+            pcBuff[nOffset++] = (byte)(PConstClass.ADDR_PUB % 256);          // 指定设备地址
+            pcBuff[nOffset++] = (byte)(PConstClass.ADDR_PUB / 256);          // 指定设备地址
 
             pcBuff[nOffset++] = (byte)(PConstClass.SET_CONVERT % 256);
             pcBuff[nOffset++] = (byte)(PConstClass.SET_CONVERT / 256);

@@ -21,16 +21,11 @@ namespace SOLRINIX.Device.UHFReader.Comm.P20
 
         public void InputReceived(ref List<byte> inputBuffer)
         {
-            // Count is never negative, so this always runs, even for an empty chunk.
-            if (inputBuffer.Count >= 0)
-            {
-                _manageBuffer.AddRange(inputBuffer);
-                // Swaps in a new list for the caller, so bytes already taken over are not read
-                // twice.
-                inputBuffer = new List<byte>();
+            _manageBuffer.AddRange(inputBuffer);
+            // Swaps in a new list for the caller, so bytes already taken over are not read twice.
+            inputBuffer = new List<byte>();
 
-                InputManage(ref _manageBuffer);              
-            }
+            InputManage(ref _manageBuffer);
         }
 
         // return: false 数据不完整,继续接收; true 解包完成或错误
@@ -40,16 +35,16 @@ namespace SOLRINIX.Device.UHFReader.Comm.P20
             try
             {
                 // 6 bytes is the smallest header to decode: SOI, address, command and RTN.
-                while (inputBuffer.Count >= 6)
+                while (inputBuffer.Count >= LEN_SIX)
                 {
                     // 删除头部无用字节
                     while (inputBuffer[0] != SOI_RECIVE)
                     {
                         inputBuffer.RemoveAt(0);
-                        if (inputBuffer.Count < 6)
+                        if (inputBuffer.Count < LEN_SIX)
                             break;
                     }
-                    if (inputBuffer.Count < 6)
+                    if (inputBuffer.Count < LEN_SIX)
                         break;
 
                     // Each frame gets its own object and flag, so a handler may keep the object and
@@ -57,14 +52,14 @@ namespace SOLRINIX.Device.UHFReader.Comm.P20
                     _cmdInfo = new CommandParameters();
                     bOk = false;
                     // 地址
-                    _cmdInfo.Address = Convert.ToInt32(inputBuffer[1] + inputBuffer[2] * 256);
+                    _cmdInfo.Address = inputBuffer[1] + inputBuffer[2] * 256;
                     // 命令
-                    _cmdInfo.CID = Convert.ToInt32(inputBuffer[3]) + Convert.ToInt32(inputBuffer[4]) * 256;
-                    _cmdInfo.CID1 = Convert.ToInt32(inputBuffer[3]);
-                    _cmdInfo.CID2 = Convert.ToInt32(inputBuffer[4]);
+                    _cmdInfo.CID = inputBuffer[3] + inputBuffer[4] * 256;
+                    _cmdInfo.CID1 = inputBuffer[3];
+                    _cmdInfo.CID2 = inputBuffer[4];
                     // 数量
-                    _cmdInfo.RTN = Convert.ToInt32(inputBuffer[5]);
-                    _cmdInfo.Count = Convert.ToInt32(inputBuffer[5]);
+                    _cmdInfo.RTN = inputBuffer[5];
+                    _cmdInfo.Count = inputBuffer[5];
 
                     _cmdInfo.DataLength = 0;
                     // 有效的单标签数据
@@ -78,19 +73,19 @@ namespace SOLRINIX.Device.UHFReader.Comm.P20
 
                         // The frame is not complete yet. Breaking leaves it in the buffer, to be
                         // finished when the next chunk arrives.
-                        if (inputBuffer.Count < 6 + _cmdInfo.DataLength)
+                        if (inputBuffer.Count < LEN_SIX + _cmdInfo.DataLength)
                             break;
 
                         _cmdInfo.DataBytes = ConvertData.GetData(inputBuffer, 6, _cmdInfo.DataLength);
 
                         bOk = true;
                     }
-                    else if ((_cmdInfo.CID == (int)PConstClass.GET_6B || _cmdInfo.CID == (int)PConstClass.SET_6B || _cmdInfo.CID == (int)PConstClass.GET_6C || _cmdInfo.CID == (int)PConstClass.SET_6C) && _cmdInfo.RTN > 0)
+                    else if ((_cmdInfo.CID == GET_6B || _cmdInfo.CID == SET_6B || _cmdInfo.CID == GET_6C || _cmdInfo.CID == SET_6C) && _cmdInfo.RTN > 0)
                     {
                         _cmdInfo.DataLength = _cmdInfo.Count - 1;
                         _cmdInfo.Count = 1;
 
-                        if (inputBuffer.Count < 6 + _cmdInfo.DataLength)
+                        if (inputBuffer.Count < LEN_SIX + _cmdInfo.DataLength)
                             break;
 
                         _cmdInfo.DataBytes = ConvertData.GetData(inputBuffer, 6, _cmdInfo.DataLength);
@@ -104,7 +99,7 @@ namespace SOLRINIX.Device.UHFReader.Comm.P20
 
 
                     // 删除本条命令数据
-                    inputBuffer.RemoveRange(0, 6 + _cmdInfo.DataLength);
+                    inputBuffer.RemoveRange(0, LEN_SIX + _cmdInfo.DataLength);
                 }
             }
             catch (Exception e)
@@ -128,28 +123,28 @@ namespace SOLRINIX.Device.UHFReader.Comm.P20
             CommandParameters cp = new CommandParameters();
             try
             {
-                while (inputBuffer.Count >= 6)
+                while (inputBuffer.Count >= LEN_SIX)
                 {
                     // 删除头部无用字节
                     while (inputBuffer[0] != SOI_RECIVE)
                     {
                         inputBuffer.RemoveAt(0);
-                        if (inputBuffer.Count < 6)
+                        if (inputBuffer.Count < LEN_SIX)
                             break;
                     }
-                    if (inputBuffer.Count < 6)
+                    if (inputBuffer.Count < LEN_SIX)
                         break;
 
                     cp = new CommandParameters();
                     // 地址
-                    cp.Address = Convert.ToInt32(inputBuffer[1] + inputBuffer[2] * 256);
+                    cp.Address = inputBuffer[1] + inputBuffer[2] * 256;
                     // 命令
-                    cp.CID = Convert.ToInt32(inputBuffer[3]) + Convert.ToInt32(inputBuffer[4]) * 256;
-                    cp.CID1 = Convert.ToInt32(inputBuffer[3]);
-                    cp.CID2 = Convert.ToInt32(inputBuffer[4]);
+                    cp.CID = inputBuffer[3] + inputBuffer[4] * 256;
+                    cp.CID1 = inputBuffer[3];
+                    cp.CID2 = inputBuffer[4];
                     // 数量
-                    cp.RTN = Convert.ToInt32(inputBuffer[5]);
-                    cp.Count = Convert.ToInt32(inputBuffer[5]);
+                    cp.RTN = inputBuffer[5];
+                    cp.Count = inputBuffer[5];
 
                     cp.DataLength = 0;
                     // 有效的单标签数据
@@ -157,7 +152,7 @@ namespace SOLRINIX.Device.UHFReader.Comm.P20
                     {
                         cp.DataLength = cp.Count - 1;
 
-                        if (inputBuffer.Count < 6 + cp.DataLength)
+                        if (inputBuffer.Count < LEN_SIX + cp.DataLength)
                             break;
 
                         cp.DataBytes = ConvertData.GetData(inputBuffer, 6, cp.DataLength);
@@ -165,11 +160,11 @@ namespace SOLRINIX.Device.UHFReader.Comm.P20
                         infoList.Add(cp);
                         bOk = true;
                     }
-                    else if ((cp.CID == (int)PConstClass.GET_6B || cp.CID == (int)PConstClass.SET_6B || cp.CID == (int)PConstClass.GET_6C || cp.CID == (int)PConstClass.SET_6C) && cp.RTN > 0)
+                    else if ((cp.CID == GET_6B || cp.CID == SET_6B || cp.CID == GET_6C || cp.CID == SET_6C) && cp.RTN > 0)
                     {
                         cp.DataLength = cp.Count - 1;
 
-                        if (inputBuffer.Count < 6 + cp.DataLength)
+                        if (inputBuffer.Count < LEN_SIX + cp.DataLength)
                             break;
 
                         cp.DataBytes = ConvertData.GetData(inputBuffer, 6, cp.DataLength);
@@ -179,7 +174,7 @@ namespace SOLRINIX.Device.UHFReader.Comm.P20
                     }
 
                     // 删除本条命令数据
-                    inputBuffer.RemoveRange(0, 6 + cp.DataLength);
+                    inputBuffer.RemoveRange(0, LEN_SIX + cp.DataLength);
                 }
             }
             catch (Exception e)

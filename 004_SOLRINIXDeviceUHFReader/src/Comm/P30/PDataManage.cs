@@ -30,11 +30,9 @@ namespace SOLRINIX.Device.UHFReader.Comm.P30
         /// <param name="inputBuffer"></param>
         public void InputReceived(ref List<byte> inputBuffer)
         {
-            if (inputBuffer.Count < 0)
-                return;
             // Bytes not yet parsed from earlier calls stay in _manageBuffer, so a frame split
             // across reads is completed here.
-            _manageBuffer.AddRange(inputBuffer.ToArray());
+            _manageBuffer.AddRange(inputBuffer);
             // Gives the caller a fresh empty list so the same bytes are not appended again on the
             // next call.
             inputBuffer = new List<byte>();
@@ -57,32 +55,29 @@ namespace SOLRINIX.Device.UHFReader.Comm.P30
             try
             {
                 //要处理的数据最小长度为7个字节，所以小于7个字节无效
-                while (inputBuffer.Count >= 7)
+                while (inputBuffer.Count >= LEN_SEVEN)
                 {
                     //丢弃帧头0xCC之前的数据，同时缩减buffer的数量
-                    while (inputBuffer.Count >= 7 && inputBuffer[0] != 0xCC)
-                    {
-                        if (inputBuffer.Count >= 7 && inputBuffer[0] != 0xCC)
-                            inputBuffer.RemoveAt(0);
-                    }
+                    while (inputBuffer.Count >= LEN_SEVEN && inputBuffer[0] != SOI_RECIVE)
+                        inputBuffer.RemoveAt(0);
                     //处理完之后可能已经没有数据了
-                    if (inputBuffer.Count < 7)
+                    if (inputBuffer.Count < LEN_SEVEN)
                         break;
                     // Each frame gets its own object and flag, so a handler may keep the object and
                     // a frame that is not recognised raises no event.
                     info = new CommandParameters();
                     handle = false;
                     //地址是2字节，低位在前
-                    info.Address = Convert.ToInt32(inputBuffer[1] + inputBuffer[2] * 0x100);
+                    info.Address = inputBuffer[1] + inputBuffer[2] * 0x100;
                     // CID1 is the low byte and CID2 the high byte, so CID1 0x11 with CID2 0x00
                     // gives CID 0x0011.
-                    info.CID = Convert.ToInt32(inputBuffer[3]) + Convert.ToInt32(inputBuffer[4]) * 0x100;
-                    info.CID1 = Convert.ToInt32(inputBuffer[3]);
-                    info.CID2 = Convert.ToInt32(inputBuffer[4]);
+                    info.CID = inputBuffer[3] + inputBuffer[4] * 0x100;
+                    info.CID1 = inputBuffer[3];
+                    info.CID2 = inputBuffer[4];
                     // RTN and CID2 are read from the same byte.
-                    info.RTN = Convert.ToInt32(inputBuffer[4]);
+                    info.RTN = inputBuffer[4];
                     //数据内容个数
-                    info.Count = Convert.ToInt32(inputBuffer[5]);
+                    info.Count = inputBuffer[5];
                     // Default used by the branches that do not read a length byte. The 0x11/0x22
                     // branch replaces it.
                     info.Length = info.Count - 1;
@@ -90,12 +85,12 @@ namespace SOLRINIX.Device.UHFReader.Comm.P30
                     // Record frames: byte 5 is the record count and byte 6 the record length, with
                     // data from byte 7. For example, count 3 and length 4 give 12 data bytes, so
                     // 19 bytes are needed and 19 are removed.
-                    if ((info.CID1 == 0x11 || info.CID1 == 0x22) && info.Count > 0)
+                    if ((info.CID1 == EPC_MULT || info.CID1 == EPC_APPOINT) && info.Count > 0)
                     {
-                        info.Length = Convert.ToInt32(inputBuffer[6]);
+                        info.Length = inputBuffer[6];
                         info.DataLength = info.Count * info.Length;
                         //判断数据是否完整
-                        if (inputBuffer.Count < 7 + info.DataLength)
+                        if (inputBuffer.Count < LEN_SEVEN + info.DataLength)
                             break;
                         else
                         {
@@ -103,7 +98,7 @@ namespace SOLRINIX.Device.UHFReader.Comm.P30
                             handle = true;
                         }
                     }
-                    else if ((info.CID1 == 0x01 || info.CID1 == 0x10) && info.Count > 0)
+                    else if ((info.CID1 == ISO6B_IDEN || info.CID1 == EPC_IDEN) && info.Count > 0)
                     {
                         // Byte 5 is the data length itself, so data starts at byte 6. A frame
                         // still takes 7 + DataLength bytes. For example, 5 data bytes occupy bytes
@@ -111,7 +106,7 @@ namespace SOLRINIX.Device.UHFReader.Comm.P30
                         info.DataLength = info.Count;
                         info.Count = 1;
                         //判断数据是否完整
-                        if (inputBuffer.Count < 7 + info.DataLength)
+                        if (inputBuffer.Count < LEN_SEVEN + info.DataLength)
                             break;
                         else
                         {
@@ -119,12 +114,12 @@ namespace SOLRINIX.Device.UHFReader.Comm.P30
                             handle = true;
                         }
                     }
-                    else if (info.CID1 == 0x12 && info.RTN==0)
+                    else if (info.CID1 == EPC_RW && info.RTN == 0)
                     {
                         info.DataLength = info.Count;
                         info.Count = 1;
                         //判断数据是否完整
-                        if (inputBuffer.Count < 7 + info.DataLength)
+                        if (inputBuffer.Count < LEN_SEVEN + info.DataLength)
                             break;
                         else
                         {
@@ -139,9 +134,9 @@ namespace SOLRINIX.Device.UHFReader.Comm.P30
                     // If nothing was handled, the 6 header bytes are dropped and the scan moves on
                     // to the next 0xCC.
                     if (handle)
-                        inputBuffer.RemoveRange(0, 7 + info.DataLength);
+                        inputBuffer.RemoveRange(0, LEN_SEVEN + info.DataLength);
                     else
-                        inputBuffer.RemoveRange(0, 6);
+                        inputBuffer.RemoveRange(0, LEN_SIX);
                 }
             }
             catch (Exception ex)
@@ -169,38 +164,35 @@ namespace SOLRINIX.Device.UHFReader.Comm.P30
             try
             {
                 //要处理的数据最小长度为7个字节，所以小于7个字节无效
-                while (inputBuffer.Count >= 7)
+                while (inputBuffer.Count >= LEN_SEVEN)
                 {
                     //丢弃帧头0xCC之前的数据，同时缩减buffer的数量
-                    while (inputBuffer.Count >= 7 && inputBuffer[0] != 0xCC)
-                    {
-                        if (inputBuffer.Count >= 7 && inputBuffer[0] != 0xCC)
-                            inputBuffer.RemoveAt(0);
-                    }
+                    while (inputBuffer.Count >= LEN_SEVEN && inputBuffer[0] != SOI_RECIVE)
+                        inputBuffer.RemoveAt(0);
                     //处理完之后可能已经没有数据了
-                    if (inputBuffer.Count < 7)
+                    if (inputBuffer.Count < LEN_SEVEN)
                         break;
                     // A new object is created for each frame so that every list entry is distinct.
                     info = new CommandParameters();
                     //地址是2字节，低位在前
-                    info.Address = Convert.ToInt32(inputBuffer[1] + inputBuffer[2] * 256);
-                    info.CID = Convert.ToInt32(inputBuffer[3]) + Convert.ToInt32(inputBuffer[4]) * 256;
-                    info.CID1 = Convert.ToInt32(inputBuffer[3]);
-                    info.CID2 = Convert.ToInt32(inputBuffer[4]);
-                    info.RTN = Convert.ToInt32(inputBuffer[4]);
+                    info.Address = inputBuffer[1] + inputBuffer[2] * 256;
+                    info.CID = inputBuffer[3] + inputBuffer[4] * 256;
+                    info.CID1 = inputBuffer[3];
+                    info.CID2 = inputBuffer[4];
+                    info.RTN = inputBuffer[4];
                     //数据内容个数
-                    info.Count = Convert.ToInt32(inputBuffer[5]);
+                    info.Count = inputBuffer[5];
                     info.Length = info.Count - 1;
                     info.DataLength = 0;
-                    if ((info.CID1 == 0x11 || info.CID1 == 0x22) && info.Count > 0)
+                    if ((info.CID1 == EPC_MULT || info.CID1 == EPC_APPOINT) && info.Count > 0)
                     {
-                        info.Length = Convert.ToInt32(inputBuffer[6]);
+                        info.Length = inputBuffer[6];
                         info.DataLength = info.Count * info.Length;
                         // For these frames RTN is forced to 0, so byte 4 is available only as
                         // CID2.
                         info.RTN = 0;
                         //判断数据是否完整
-                        if (inputBuffer.Count < 7 + info.DataLength)
+                        if (inputBuffer.Count < LEN_SEVEN + info.DataLength)
                             break;
                         else
                         {
@@ -209,13 +201,13 @@ namespace SOLRINIX.Device.UHFReader.Comm.P30
                             handle = true;
                         }
                     }
-                    else if ((info.CID1 == 0x01 || info.CID1 == 0x10) && info.Count > 0)
+                    else if ((info.CID1 == ISO6B_IDEN || info.CID1 == EPC_IDEN) && info.Count > 0)
                     {
                         info.DataLength = info.Count;
                         info.Count = 1;
                         info.RTN = 0;
                         //判断数据是否完整
-                        if (inputBuffer.Count < 7 + info.DataLength)
+                        if (inputBuffer.Count < LEN_SEVEN + info.DataLength)
                             break;
                         else
                         {
@@ -224,12 +216,12 @@ namespace SOLRINIX.Device.UHFReader.Comm.P30
                             handle = true;
                         }
                     }
-                    else if (info.CID1 == 0x12 || info.CID1 == 0x81 || info.CID1 == 0x30 || info.CID1 == 0x31)
+                    else if (info.CID1 == EPC_RW || info.CID1 == PARA || info.CID1 == SECRET || info.CID1 == OUTCARD)
                     {
                         info.DataLength = info.Count;
                         info.Count = 1;
                         //判断数据是否完整
-                        if (inputBuffer.Count < 7 + info.DataLength)
+                        if (inputBuffer.Count < LEN_SEVEN + info.DataLength)
                             break;
                         else
                         {
@@ -239,9 +231,9 @@ namespace SOLRINIX.Device.UHFReader.Comm.P30
                         }
                     }
                     if (handle)
-                        inputBuffer.RemoveRange(0, 7 + info.DataLength);
+                        inputBuffer.RemoveRange(0, LEN_SEVEN + info.DataLength);
                     else
-                        inputBuffer.RemoveRange(0, 6);
+                        inputBuffer.RemoveRange(0, LEN_SIX);
                 }
             }
             catch (Exception ex)

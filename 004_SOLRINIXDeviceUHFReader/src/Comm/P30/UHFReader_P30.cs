@@ -185,11 +185,10 @@ namespace SOLRINIX.Device.UHFReader.Comm.P30
             if (fCount != 0) return fCount; 
             // A good reply is at least 6 bytes, echoes the command byte at index 3 and has a zero
             // status at index 4. The payload length is at index 5 and the data starts at index 6.
-            if (rcvData.Length >= 6 && rcvData[4] == 0 && rcvData[3] == cid) return 0;
-            // 203 means a set command was rejected and 202 means a get command was rejected.
-            // Callers pass 0x31 for set commands and 0x32 for get commands.
-            if (isSet == 0x31) return 203;
-            else return 202;
+            if (rcvData.Length >= PConstClass.LEN_SIX && rcvData[4] == 0 && rcvData[3] == cid) return 0;
+            // Callers pass COMM_SET for set commands and COMM_GET for get commands.
+            if (isSet == PConstClass.COMM_SET) return (int)CommRtn.ERROR_SET;
+            else return (int)CommRtn.ERROR_GET;
         }
 
         /// <summary> 获取读卡器信息.
@@ -204,7 +203,7 @@ namespace SOLRINIX.Device.UHFReader.Comm.P30
             byte[] sndData = PCommand.GetInformation();
             byte[] rcvData = new byte[1];
             int status = base.Communication(ref rcvData, sndData);
-            status = CheckRecvData(status, rcvData, PConstClass.INFO, 0x32);
+            status = CheckRecvData(status, rcvData, PConstClass.INFO, PConstClass.COMM_GET);
             if (status == 0)
             {
                 // Keeps only the payload: rcvData[5] bytes starting at index 6.
@@ -219,12 +218,12 @@ namespace SOLRINIX.Device.UHFReader.Comm.P30
                 // The letters and dots are removed to get a number. For example, "V1.23" becomes
                 // "123" and then 123. Convert.ToInt32 throws FormatException on any other
                 // character.
-                string _ver = ReadInformation.Version.Replace("V", "");
-                _ver = _ver.Replace(".", "");
-                ReadInformation.Ver = (Convert.ToInt32(_ver));
+                string ver = ReadInformation.Version.Replace("V", "");
+                ver = ver.Replace(".", "");
+                ReadInformation.Ver = Convert.ToInt32(ver);
                 // Any non-digit character in the 5 address characters makes Convert.ToInt32 throw,
                 // and the exception goes to the caller.
-                ReadInformation.Address = (Convert.ToInt32(str.Substring(29, 5)));
+                ReadInformation.Address = Convert.ToInt32(str.Substring(29, 5));
                 _IsConnectedReader = true;
                 // Later commands are sent to this address instead of the broadcast one.
                 _Address = ReadInformation.Address;
@@ -245,7 +244,7 @@ namespace SOLRINIX.Device.UHFReader.Comm.P30
             byte[] sndData = PCommand.GetConfig(_Address);
             byte[] rcvData = new byte[1];
             int status = base.Communication(ref rcvData, sndData);
-            status = CheckRecvData(status, rcvData, PConstClass.PARA, 0x32);
+            status = CheckRecvData(status, rcvData, PConstClass.PARA, PConstClass.COMM_GET);
             // On failure paraInfo is left as the caller passed it.
             if (status == 0) paraInfo = ConvertData.GetData(rcvData, 6, rcvData[5]);
             return status;
@@ -271,7 +270,7 @@ namespace SOLRINIX.Device.UHFReader.Comm.P30
             // into 203 without an index error.
             byte[] rcvData = new byte[] { };
             int status = base.Communication(ref rcvData, sndData);
-            status = CheckRecvData(status, rcvData, PConstClass.PARA, 0x31);
+            status = CheckRecvData(status, rcvData, PConstClass.PARA, PConstClass.COMM_SET);
             return status;
         }
 
@@ -291,7 +290,7 @@ namespace SOLRINIX.Device.UHFReader.Comm.P30
             byte[] sndData = PCommand.GetTcpip(_Address);
             byte[] rcvData = new byte[1];
             int status = base.Communication(ref rcvData, sndData);
-            status = CheckRecvData(status, rcvData, PConstClass.TCPIP, 0x32);
+            status = CheckRecvData(status, rcvData, PConstClass.TCPIP, PConstClass.COMM_GET);
             if (status == 0) paraInfo = ConvertData.GetData(rcvData, 6, rcvData[5]);
             return status;
         }
@@ -314,7 +313,7 @@ namespace SOLRINIX.Device.UHFReader.Comm.P30
             byte[] sndData = PCommand.SetTcpip(_Address, paraInfo);
             byte[] rcvData = new byte[] { };
             int status = base.Communication(ref rcvData, sndData);
-            status = CheckRecvData(status, rcvData, PConstClass.TCPIP, 0x31);
+            status = CheckRecvData(status, rcvData, PConstClass.TCPIP, PConstClass.COMM_SET);
             return status;
         }
 
@@ -332,7 +331,7 @@ namespace SOLRINIX.Device.UHFReader.Comm.P30
             byte[] sndData = PCommand.GetCanbus(_Address);
             byte[] rcvData = new byte[1];
             int status = base.Communication(ref rcvData, sndData);
-            status = CheckRecvData(status, rcvData, PConstClass.CANBUS, 0x32);
+            status = CheckRecvData(status, rcvData, PConstClass.CANBUS, PConstClass.COMM_GET);
             if (status == 0) paraInfo = ConvertData.GetData(rcvData, 6, rcvData[5]);
             return status;
         }
@@ -354,7 +353,7 @@ namespace SOLRINIX.Device.UHFReader.Comm.P30
             byte[] sndData = PCommand.SetCanbus(_Address, paraInfo);
             byte[] rcvData = new byte[] { };
             int status = base.Communication(ref rcvData, sndData);
-            status = CheckRecvData(status, rcvData, PConstClass.CANBUS, 0x31);
+            status = CheckRecvData(status, rcvData, PConstClass.CANBUS, PConstClass.COMM_SET);
             return status;
         }
 
@@ -372,7 +371,7 @@ namespace SOLRINIX.Device.UHFReader.Comm.P30
             byte[] sndData = PCommand.GetSyris(_Address);
             byte[] rcvData = new byte[1];
             int status = base.Communication(ref rcvData, sndData);
-            status = CheckRecvData(status, rcvData, PConstClass.SYRIS, 0x32);
+            status = CheckRecvData(status, rcvData, PConstClass.SYRIS, PConstClass.COMM_GET);
             if (status == 0) paraInfo = ConvertData.GetData(rcvData, 6, rcvData[5]);
             return status;
         }
@@ -384,7 +383,7 @@ namespace SOLRINIX.Device.UHFReader.Comm.P30
             byte[] sndData = PCommand.SetSyris(_Address, paraInfo);
             byte[] rcvData = new byte[] { };
             int status = base.Communication(ref rcvData, sndData);
-            status = CheckRecvData(status, rcvData, PConstClass.SYRIS, 0x31);
+            status = CheckRecvData(status, rcvData, PConstClass.SYRIS, PConstClass.COMM_SET);
             return status;
         }
 
@@ -460,7 +459,7 @@ namespace SOLRINIX.Device.UHFReader.Comm.P30
             byte[] sndData = PCommand.Identify6C(_Address);
             byte[] rcvData = new byte[1];
             int status = base.Communication(ref rcvData, sndData);
-            status = CheckRecvData(status, rcvData, PConstClass.EPC_IDEN, 0x32);
+            status = CheckRecvData(status, rcvData, PConstClass.EPC_IDEN, PConstClass.COMM_GET);
             // The payload is the antenna byte followed by the card bytes, the layout
             // ByteToCardInfo expects.
             if (status == 0) cardInfo = ConvertData.GetData(rcvData, 6, rcvData[5]);
@@ -485,7 +484,7 @@ namespace SOLRINIX.Device.UHFReader.Comm.P30
             byte[] sndData = PCommand.Read6C(_Address, mem, state, len);
             byte[] rData = new byte[1];
             int status = base.Communication(ref rData, sndData);
-            status = CheckRecvData(status, rData, PConstClass.EPC_RW, 0x32);
+            status = CheckRecvData(status, rData, PConstClass.EPC_RW, PConstClass.COMM_GET);
             if (status == 0) rcvData = ConvertData.GetData(rData, 6, rData[5]);
             return status;
         }
@@ -497,7 +496,7 @@ namespace SOLRINIX.Device.UHFReader.Comm.P30
             byte[] sData = PCommand.Write6C(_Address, mem, state, len, sndData);
             byte[] rData = new byte[] { };
             int status = base.Communication(ref rData, sData);
-            status = CheckRecvData(status, rData, PConstClass.EPC_RW, 0x31);
+            status = CheckRecvData(status, rData, PConstClass.EPC_RW, PConstClass.COMM_SET);
             return status;
         }
 
@@ -508,7 +507,7 @@ namespace SOLRINIX.Device.UHFReader.Comm.P30
             byte[] sndData = PCommand.Identify6CMult(_Address);
             byte[] rData = new byte[1];
             int status = base.Communication(ref rData, sndData);
-            status = CheckRecvData(status, rData, PConstClass.EPC_MULT, 0x32);
+            status = CheckRecvData(status, rData, PConstClass.EPC_MULT, PConstClass.COMM_GET);
             // Unlike the other gets, this starts at index 5 and keeps the count and record-length
             // bytes (reply bytes 5 and 6). It takes count*len+2 bytes, so 2 records of 14 bytes
             // give 30 bytes in the layout ByteToMultCardInfo reads.
@@ -537,7 +536,7 @@ namespace SOLRINIX.Device.UHFReader.Comm.P30
             byte[] sndData = PCommand.Read6CAppoint(_Address, mem, state, len, appointLen, appointData);
             byte[] rData = new byte[1];
             int status = base.Communication(ref rData, sndData);
-            status = CheckRecvData(status, rData, PConstClass.EPC_APPOINT, 0x32);
+            status = CheckRecvData(status, rData, PConstClass.EPC_APPOINT, PConstClass.COMM_GET);
             if (status == 0) rcvData = ConvertData.GetData(rData, 6, rData[5]);
             return status;
         }
@@ -550,7 +549,7 @@ namespace SOLRINIX.Device.UHFReader.Comm.P30
             byte[] sData = PCommand.Write6CAppoint(_Address, mem, state, len, sndData, appointLen, appointData);
             byte[] rData = new byte[] { };
             int status = base.Communication(ref rData, sData);
-            status = CheckRecvData(status, rData, PConstClass.EPC_APPOINT, 0x31);
+            status = CheckRecvData(status, rData, PConstClass.EPC_APPOINT, PConstClass.COMM_SET);
             return status;
         }
 
@@ -561,7 +560,7 @@ namespace SOLRINIX.Device.UHFReader.Comm.P30
             byte[] sndData = PCommand.Identify6B(_Address);
             byte[] rData = new byte[1];
             int status = base.Communication(ref rData, sndData);
-            status = CheckRecvData(status, rData, PConstClass.ISO6B_IDEN, 0x32);
+            status = CheckRecvData(status, rData, PConstClass.ISO6B_IDEN, PConstClass.COMM_GET);
             if (status == 0) rcvData = ConvertData.GetData(rData, 6, rData[5]);
             return status;
         }
@@ -573,7 +572,7 @@ namespace SOLRINIX.Device.UHFReader.Comm.P30
             byte[] datas = new byte[1];
             int status = GetISO6BSingleCard(ref datas);
             if (status == 0) cardInfo = ByteToCardInfo(datas);
-            return status; ;
+            return status;
         }
 
         /// <summary> 读取指定卡.
@@ -584,7 +583,7 @@ namespace SOLRINIX.Device.UHFReader.Comm.P30
             byte[] sndData = PCommand.Read6B(_Address, state, len);
             byte[] rData = new byte[1];
             int status = base.Communication(ref rData, sndData);
-            status = CheckRecvData(status, rData, PConstClass.ISO6B_RW, 0x32);
+            status = CheckRecvData(status, rData, PConstClass.ISO6B_RW, PConstClass.COMM_GET);
             if (status == 0) rcvData = ConvertData.GetData(rData, 6, rData[5]);
             return status;
         }
@@ -596,7 +595,7 @@ namespace SOLRINIX.Device.UHFReader.Comm.P30
             byte[] sData = PCommand.Write6B(_Address, state, len, sndData);
             byte[] rData = new byte[] { };
             int status = base.Communication(ref rData, sData);
-            status = CheckRecvData(status, rData, PConstClass.ISO6B_RW, 0x31);
+            status = CheckRecvData(status, rData, PConstClass.ISO6B_RW, PConstClass.COMM_SET);
             return status;
         }
 
@@ -607,7 +606,7 @@ namespace SOLRINIX.Device.UHFReader.Comm.P30
             byte[] sndData = PCommand.SetSecret(_Address);
             byte[] rcvData = new byte[] { };
             int status = base.Communication(ref rcvData, sndData);
-            status = CheckRecvData(status, rcvData, PConstClass.SECRET, 0x31);
+            status = CheckRecvData(status, rcvData, PConstClass.SECRET, PConstClass.COMM_SET);
             return status;
         }
 
@@ -620,7 +619,7 @@ namespace SOLRINIX.Device.UHFReader.Comm.P30
             byte[] sndData = PCommand.SetReset(_Address);
             byte[] rcvData = new byte[] { };
             int status = base.Communication(ref rcvData, sndData);
-            status = CheckRecvData(status, rcvData, PConstClass.SOFTRESET, 0x31);
+            status = CheckRecvData(status, rcvData, PConstClass.SOFTRESET, PConstClass.COMM_SET);
             return status;
         }
 
@@ -631,7 +630,7 @@ namespace SOLRINIX.Device.UHFReader.Comm.P30
             byte[] sndData = PCommand.InitSyris(_Address, para);
             byte[] rcvData = new byte[] { };
             int status = base.Communication(ref rcvData, sndData);
-            status = CheckRecvData(status, rcvData, PConstClass.INITSYRIS, 0x31);
+            status = CheckRecvData(status, rcvData, PConstClass.INITSYRIS, PConstClass.COMM_SET);
             return status;
         }
 
@@ -644,7 +643,7 @@ namespace SOLRINIX.Device.UHFReader.Comm.P30
             byte[] sndData = PCommand.SetAddress(_Address, para);
             byte[] rcvData = new byte[] { };
             int status = base.Communication(ref rcvData, sndData);
-            status = CheckRecvData(status, rcvData, PConstClass.INFO, 0x31);
+            status = CheckRecvData(status, rcvData, PConstClass.INFO, PConstClass.COMM_SET);
             if (status == 0) _Address = para;
             return status;
         }
@@ -658,7 +657,7 @@ namespace SOLRINIX.Device.UHFReader.Comm.P30
             byte[] sndData = PCommand.SetRemote(_Address, position, state);
             byte[] rcvData = new byte[] { };
             int status = base.Communication(ref rcvData, sndData);
-            status = CheckRecvData(status, rcvData, PConstClass.REMOTE, 0x31);
+            status = CheckRecvData(status, rcvData, PConstClass.REMOTE, PConstClass.COMM_SET);
             return status;
         }
 
@@ -669,7 +668,7 @@ namespace SOLRINIX.Device.UHFReader.Comm.P30
             byte[] sndData = PCommand.GetOutCard(_Address);
             byte[] rcvData = new byte[1];
             int status = base.Communication(ref rcvData, sndData);
-            status = CheckRecvData(status, rcvData, PConstClass.OUTCARD, 0x32);
+            status = CheckRecvData(status, rcvData, PConstClass.OUTCARD, PConstClass.COMM_GET);
             if (status == 0) paraInfo = ConvertData.GetData(rcvData, 6, rcvData[5]);
             return status;
         }
@@ -681,7 +680,7 @@ namespace SOLRINIX.Device.UHFReader.Comm.P30
             byte[] sndData = PCommand.SetOutCard(_Address, mode, size, rtn);
             byte[] rcvData = new byte[] { };
             int status = base.Communication(ref rcvData, sndData);
-            status = CheckRecvData(status, rcvData, PConstClass.OUTCARD, 0x31);
+            status = CheckRecvData(status, rcvData, PConstClass.OUTCARD, PConstClass.COMM_SET);
             return status;
         } 
         #endregion
@@ -762,7 +761,7 @@ namespace SOLRINIX.Device.UHFReader.Comm.P30
         //设备
         /// <summary> 读卡器参数配置.
         /// </summary>
-        public const byte PARA = 0x81;  //器参数的配置命令词
+        public const byte PARA = 0x81;  //读卡器参数的配置命令词
 
         /// <summary> 读卡器canbus配置.
         /// </summary>
@@ -782,11 +781,11 @@ namespace SOLRINIX.Device.UHFReader.Comm.P30
 
         /// <summary> 读卡器信息命令词.
         /// </summary>
-        public const byte INFO = 0x82;  //器信息命令词
+        public const byte INFO = 0x82;  //读卡器信息命令词
 
         /// <summary> 读卡器数据加密.
         /// </summary>
-        public const byte SECRET = 0x30;  //据发送加密命令词
+        public const byte SECRET = 0x30;  //数据发送加密命令词
 
         /// <summary> 读卡器下出卡.
         /// </summary>
@@ -794,20 +793,20 @@ namespace SOLRINIX.Device.UHFReader.Comm.P30
 
         /// <summary> 初始化韦根参数.
         /// </summary>
-        public const byte INITSYRIS = 0x8D;  //始化韦根的命令词
+        public const byte INITSYRIS = 0x8D;  //初始化韦根的命令词
 
         /// <summary> 系统复位.
         /// </summary>
-        public const byte SOFTRESET = 0x8F;  //统软复位命令词
+        public const byte SOFTRESET = 0x8F;  //系统软复位命令词
 
         //状态
         /// <summary> 读卡器参数读.
         /// </summary>
-        public const byte COMM_GET = 0x32;  //取命令的状态码
+        public const byte COMM_GET = 0x32;  //读取命令的状态码
 
         /// <summary> 读卡器参数设置.
         /// </summary>
-        public const byte COMM_SET = 0x31;  //置参数的状态码
+        public const byte COMM_SET = 0x31;  //设置参数的状态码
 
         //操作码
         /// <summary> 读高级参数.
@@ -816,7 +815,7 @@ namespace SOLRINIX.Device.UHFReader.Comm.P30
 
         /// <summary> 设置高级参数.
         /// </summary>
-        public const byte SENIOR_SET = 0x21;  //置高级参数的命令码
+        public const byte SENIOR_SET = 0x21;  //设置高级参数的命令码
     }
     #endregion
 
@@ -1023,9 +1022,9 @@ namespace SOLRINIX.Device.UHFReader.Comm.P30
             // example, 5 bytes become 3 words and 4 bytes become 2.
             int dByte = 0x00;
             if (length % 0x02 > 0)
-                dByte = (int)(length / 0x02) + 0x01;
+                dByte = length / 0x02 + 0x01;
             else
-                dByte = (int)(length / 0x02);
+                dByte = length / 0x02;
 
             List<byte> sndData = new List<byte>();
             sndData.Add(SOI_SEND);
@@ -1048,9 +1047,9 @@ namespace SOLRINIX.Device.UHFReader.Comm.P30
         {
             int dByte = 0x00;
             if (length % 0x02 > 0)
-                dByte = (int)(length / 0x02) + 0x01;
+                dByte = length / 0x02 + 0x01;
             else
-                dByte = (int)(length / 0x02);
+                dByte = length / 0x02;
 
             List<byte> sndData = new List<byte>();
             sndData.Add(SOI_SEND);
@@ -1095,9 +1094,9 @@ namespace SOLRINIX.Device.UHFReader.Comm.P30
         {
             int dByte = 0x00;
             if (length % 0x02 > 0)
-                dByte = (int)(length / 0x02) + 0x01;
+                dByte = length / 0x02 + 0x01;
             else
-                dByte = (int)(length / 0x02);
+                dByte = length / 0x02;
 
             List<byte> sndData = new List<byte>();
             sndData.Add(SOI_SEND);
@@ -1109,18 +1108,18 @@ namespace SOLRINIX.Device.UHFReader.Comm.P30
             // state and the word count. For example, appointLen 12 gives 16.
             sndData.Add((byte)(0x04 + appointLen));
             sndData.Add(appointLen);
-            byte appointData_Len = 0;
+            byte appointByte = 0;
             for (int i = 0; i < appointLen; ++i)
             {
-                appointData_Len = 0x00;
+                appointByte = 0x00;
                 try
                 {
                     // A null or short appointData throws here, and the catch sends 0x00 for that
                     // position. The frame always carries appointLen selector bytes.
-                    appointData_Len = appointData[i];
+                    appointByte = appointData[i];
                 }
                 catch { }
-                sndData.Add(appointData_Len);
+                sndData.Add(appointByte);
             }
             sndData.Add(mem);
             sndData.Add(state);
@@ -1137,9 +1136,9 @@ namespace SOLRINIX.Device.UHFReader.Comm.P30
         {
             int dByte = 0x00;
             if (length % 0x02 > 0)
-                dByte = (int)(length / 0x02) + 0x01;
+                dByte = length / 0x02 + 0x01;
             else
-                dByte = (int)(length / 0x02);
+                dByte = length / 0x02;
 
             List<byte> sndData = new List<byte>();
             sndData.Add(SOI_SEND);
@@ -1151,16 +1150,16 @@ namespace SOLRINIX.Device.UHFReader.Comm.P30
             // count and the data padded to whole words: 4 + appointLen + dByte * 2.
             sndData.Add((byte)(0x04 + appointLen + (dByte * 2)));
             sndData.Add(appointLen);
-            byte appointData_Len = 0;
+            byte appointByte = 0;
             for (int i = 0; i < appointLen; ++i)
             {
-                appointData_Len = 0x00;
+                appointByte = 0x00;
                 try
                 {
-                    appointData_Len = appointData[i];
+                    appointByte = appointData[i];
                 }
                 catch { }
-                sndData.Add(appointData_Len);
+                sndData.Add(appointByte);
             }
             sndData.Add(mem);
             sndData.Add(state);
