@@ -289,7 +289,7 @@ namespace NewPassive
             this.Controls.Add(this.lblResult);
             this.Name = "uclConnect";
             this.Size = new System.Drawing.Size(783, 279);
-            this.Load += new System.EventHandler(this.ConnectTest_Load);
+            this.Load += new System.EventHandler(this.uclConnect_Load);
             this.Enter += new System.EventHandler(this.uclConnect_Enter);
             this.pnlSerial.ResumeLayout(false);
             this.pnlSerialBody.ResumeLayout(false);

@@ -62,7 +62,7 @@ namespace NewPassive
         {
             switch (SSOption.Language)
             {
-                case 0:
+                case SConsts.LanguageType.Chinese:
                     lblPortName.Text = "串行端口选择:";
                     lblBaudRate.Text = "波特率选择:";
                     lblIP.Text = "远程IP地址:";
@@ -92,12 +92,12 @@ namespace NewPassive
             {
                 // A disabled Connect button marks an open link, so Escape disconnects whichever
                 // transport is currently connected and does nothing when neither is.
-                if (btnNetConnect.Enabled == false)
+                if (!btnNetConnect.Enabled)
                 {
                     btnNetDisConnect_Click(sender, e);
                 }
 
-                if (btnSerialConnect.Enabled == false)
+                if (!btnSerialConnect.Enabled)
                 {
                     btnSerialDisConnect_Click(sender, e);
                 }
@@ -111,7 +111,7 @@ namespace NewPassive
             ChangeLanguage();
         }
 
-        private void ConnectTest_Load(object sender, EventArgs e)
+        private void uclConnect_Load(object sender, EventArgs e)
         {
             // Only stored values 0 and 1 pick a transport; any other value keeps the serial
             // default from the field initializer.
@@ -133,16 +133,16 @@ namespace NewPassive
         }
         private void ShowTitle(DeviceParameters info)
         {
-            // Only language codes 0 and 1 write the text; any other code leaves the previous text
-            // in place but still shows the label.
+            // Only the Chinese and English codes write the text; any other code leaves the previous
+            // text in place but still shows the label.
             switch (SSOption.Language)
             {
-                case 0:
+                case SConsts.LanguageType.Chinese:
                     // Type "A" selects the active-reader wording; every other value, including the
                     // default one, reads as passive.
                     lblResult.Text = (info.Type == "A" ? "有源读卡器" : "无源读卡器") + "\n\r\n\r读 卡 器 版 本: " + info.Version + "\n\r\n\r读卡器通讯地址: " + info.Address;
                     break;
-                case 1:
+                case SConsts.LanguageType.English:
                     lblResult.Text = (info.Type == "A" ? "Active Reader" : "Passive Reader") + "\n\r\n\rReader Version: " + info.Version + "\n\r\n\rReader Address: " + info.Address + "\n\r\n\r";
                     break;
             }
@@ -173,7 +173,7 @@ namespace NewPassive
                     // A fresh parameter set with address 0 stands in for the reader, so the label
                     // never keeps the details of an earlier reader after a failure.
                     DeviceParameters paras = new DeviceParameters();
-                    paras.Address = 00;
+                    paras.Address = 0;
                     ShowTitle(paras);
                     // The link opened but no reader answered, so it is closed again.
                     SystemPub.PComm.DisConnect();
@@ -184,7 +184,7 @@ namespace NewPassive
             else
             {
                 DeviceParameters paras = new DeviceParameters();
-                paras.Address = 00;
+                paras.Address = 0;
                 ShowTitle(paras);
 
                 OutPut.OutPutMessage("联机失败!", "Connect Fail!", CommRtn.FAIL);
@@ -192,7 +192,7 @@ namespace NewPassive
             // Buttons follow the last return code: after a successful GetInfomation, Connect stays
             // disabled and Disconnect is enabled; any failure re-enables Connect so the user can
             // retry.
-            btnSerialConnect.Enabled = (iRtn == 0 ? false : true);
+            btnSerialConnect.Enabled = (iRtn != 0);
             btnSerialDisConnect.Enabled = (!btnSerialConnect.Enabled);
         }
 
@@ -204,11 +204,11 @@ namespace NewPassive
             else OutPut.OutPutMessage("断开连接失败!", "DisConnect Fail!", CommRtn.FAIL);
             // The Connect button comes back enabled only when DisConnect returned 0; on any other
             // code the panel stays in its connected state, with Disconnect still enabled.
-            btnSerialConnect.Enabled = (iRtn == 0 ? true : false);
+            btnSerialConnect.Enabled = (iRtn == 0);
             btnSerialDisConnect.Enabled = (!btnSerialConnect.Enabled);
 
             DeviceParameters paras = new DeviceParameters();
-            paras.Address = 00;
+            paras.Address = 0;
             ShowTitle(paras);
         }
 
@@ -219,7 +219,7 @@ namespace NewPassive
 
             // The address is checked before Connect so a malformed entry never reaches the reader
             // library; the button is re-enabled because nothing was opened.
-            if (!BaseRegexValidate.IsIPv4(txtIP.Text.ToString().Trim()))
+            if (!BaseRegexValidate.IsIPv4(txtIP.Text.Trim()))
             {
                 OutPut.OutPutMessage("IP地址错误!", "IP Address Error!", CommRtn.FAIL);
                 btnNetConnect.Enabled = true;
@@ -242,7 +242,7 @@ namespace NewPassive
                 else
                 {
                     DeviceParameters paras = new DeviceParameters();
-                    paras.Address = 00;
+                    paras.Address = 0;
                     ShowTitle(paras);
                     // The link opened but no reader answered, so it is closed again.
                     SystemPub.PComm.DisConnect();
@@ -253,14 +253,14 @@ namespace NewPassive
             else
             {
                 DeviceParameters paras = new DeviceParameters();
-                paras.Address = 00;
+                paras.Address = 0;
                 ShowTitle(paras);
 
                 OutPut.OutPutMessage("联机失败!", "Connect Fail!", CommRtn.FAIL);
 
             }
 
-            btnNetConnect.Enabled = (iRtn == 0 ? false : true);
+            btnNetConnect.Enabled = (iRtn != 0);
             btnNetDisConnect.Enabled = (!btnNetConnect.Enabled);
         }
 
@@ -270,11 +270,11 @@ namespace NewPassive
             iRtn = SystemPub.PComm.DisConnect();
             if (iRtn == 0) OutPut.OutPutMessage("断开连接成功!", "DisConnect Succeed!");
             else OutPut.OutPutMessage("断开连接失败!", "DisConnect Fail!", CommRtn.FAIL);
-            btnNetConnect.Enabled = ((iRtn == 0) ? true : false);
+            btnNetConnect.Enabled = (iRtn == 0);
             btnNetDisConnect.Enabled = (!btnNetConnect.Enabled);
 
             DeviceParameters paras = new DeviceParameters();
-            paras.Address = 00;
+            paras.Address = 0;
             ShowTitle(paras);
         }
 

@@ -163,22 +163,22 @@ namespace NewPassive
         {
             // All five fields are validated before GetTcpipParaInfo runs, so the reader never
             // receives a partly parsed set.
-            if (!BaseRegexValidate.IsIPv4(txtTCPIP.Text.ToString().Trim()))
+            if (!BaseRegexValidate.IsIPv4(txtTCPIP.Text.Trim()))
             {
                 OutPut.OutPutMessage("IP地址错误!", "IP Address Error!", CommRtn.FAIL);
                 return;
             }
-            if (!BaseRegexValidate.IsIPv4(txtTCPMask.Text.ToString().Trim()))
+            if (!BaseRegexValidate.IsIPv4(txtTCPMask.Text.Trim()))
             {
                 OutPut.OutPutMessage("子网掩码错误!", "Subnet Mask Error!", CommRtn.FAIL);
                 return;
             }
-            if (!BaseRegexValidate.IsIPv4(txtTCPGateway.Text.ToString().Trim()))
+            if (!BaseRegexValidate.IsIPv4(txtTCPGateway.Text.Trim()))
             {
                 OutPut.OutPutMessage("网关地址错误!", "GateWay Error!", CommRtn.FAIL);
                 return;
             }
-            if (!BaseRegexValidate.IsMac(txtTCPMac.Text.ToString().Trim()))
+            if (!BaseRegexValidate.IsMac(txtTCPMac.Text.Trim()))
             {
                 OutPut.OutPutMessage("Mac地址错误!", "Mac Address Error!", CommRtn.FAIL);
                 return;
@@ -381,8 +381,7 @@ namespace NewPassive
             buffer.AddRange(b);
             byte[] card = new byte[10];
             buffer.AddRange(card);
-            byte[] para = buffer.ToArray();
-            return para;
+            return buffer.ToArray();
         }
         #endregion
 

@@ -36,8 +36,8 @@ namespace NewPassive
         {
             switch (SSOption.Language)
             {
-                // Language 0 selects Chinese; every other value falls through to English.
-                case 0:
+                // Chinese is chosen by its code; every other value falls through to English.
+                case SConsts.LanguageType.Chinese:
                     this.btnBasic.Text = "普通写卡操作";
                     this.btnAppoint.Text = "指定卡号写卡操作";
                     this.lblAppointPwd.Text = "高级操作:";
@@ -194,7 +194,7 @@ namespace NewPassive
             }
             else
             {
-                this.AppointIdentfy();
+                this.AppointIdentify();
             }
 
             this.btnIdentify.Enabled = true;
@@ -321,7 +321,7 @@ namespace NewPassive
 
                 // The card box mask is sized from the length the reader reports, so the displayed
                 // value fits the reported card.
-                this.utxtCard.InputMask = this.GetUserTextBoxMask(Convert.ToInt32(pNOParam.Length));
+                this.utxtCard.InputMask = this.GetUserTextBoxMask(pNOParam.Length);
                 this.utxtCard.Value = pNOParam.DataString;
             }
             else
@@ -387,7 +387,7 @@ namespace NewPassive
 
         #region 指定模式方法
 
-        private void AppointIdentfy()
+        private void AppointIdentify()
         {
             List<CardNOParameters> lstCardNOParam = new List<CardNOParameters>();
             // The reader fills the list by reference. Every card returned is merged into the grid,
@@ -475,8 +475,6 @@ namespace NewPassive
             // with BeginInvoke; calling CardManage directly would touch the grid from the wrong
             // thread. BeginInvoke needs the control's handle to exist.
             this.BeginInvoke(sd, e.Card);
-
-            return;
         }
 
         private void CardManage(CardNOParameters cardInfo)
