@@ -20,14 +20,14 @@ namespace SOLRINIX.Database.Access
 
         #region Attribute
         /// <summary>
-        /// String.Format gets no arguments here, so it only returns the joined text. The password
-        /// is inserted as it stands, and Engine Type=5 asks Jet for the Jet 4 file format.
+        /// The password is inserted as it stands, and Engine Type=5 asks Jet for the Jet 4 file
+        /// format.
         /// </summary>
         public string ConnectString
         {
             get
             {
-                return String.Format("Provider=Microsoft.Jet.Oledb.4.0;Jet OLEDB:Database Password=" + Password + ";Jet OLEDB:Engine Type=5;Data Source= ")
+                return "Provider=Microsoft.Jet.Oledb.4.0;Jet OLEDB:Database Password=" + Password + ";Jet OLEDB:Engine Type=5;Data Source= "
                     + DataPath;
             }
         }
@@ -172,29 +172,10 @@ namespace SOLRINIX.Database.Access
         {
             // Jet has no sysobjects or object_id, so the provider's table list is asked for a user
             // table of that name.
-            object obj;
             using (OleDbConnection connection = new OleDbConnection(ConnectString))
             {
                 connection.Open();
-                obj = connection.GetOleDbSchemaTable(OleDbSchemaGuid.Tables, new object[] { null, null, tableName, "TABLE" }).Rows.Count;
-            }
-            int cmdresult;
-            // An empty or null result counts as 0, which means the table does not exist.
-            if ((Object.Equals(obj, null)) || (Object.Equals(obj, System.DBNull.Value)))
-            {
-                cmdresult = 0;
-            }
-            else
-            {
-                cmdresult = int.Parse(obj.ToString());
-            }
-            if (cmdresult == 0)
-            {
-                return false;
-            }
-            else
-            {
-                return true;
+                return connection.GetOleDbSchemaTable(OleDbSchemaGuid.Tables, new object[] { null, null, tableName, "TABLE" }).Rows.Count > 0;
             }
         }
 

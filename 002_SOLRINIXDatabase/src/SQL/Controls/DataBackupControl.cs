@@ -75,7 +75,7 @@ namespace SOLRINIX.Database.SQL.Controls
         {
             // The dialog opens in the Backup folder under the startup path, so that folder is
             // created first when it does not exist.
-            if (System.IO.Directory.Exists(Application.StartupPath + "\\Backup") == false)
+            if (!System.IO.Directory.Exists(Application.StartupPath + "\\Backup"))
             {    /*判断是否存文件夹，如果文件夹不存在在启动目录生成备份文件夹*/
                 System.IO.Directory.CreateDirectory(Application.StartupPath + "\\Backup");
             }
@@ -124,7 +124,7 @@ namespace SOLRINIX.Database.SQL.Controls
                     isSucceed ? MessageBoxIcon.Information : MessageBoxIcon.Error);
                 // OK is raised only after a successful backup. On failure the control stays open
                 // so the user can try another path.
-                if (isSucceed == true)
+                if (isSucceed)
                 {
                     this.OK(sender, e);   /*命令*/
                 }

@@ -74,7 +74,7 @@ namespace SOLRINIX.Database.SQL.Controls
         {
             // The open dialog starts in the Backup folder under the startup path, so that folder
             // is created first when it does not exist.
-            if (System.IO.Directory.Exists(Application.StartupPath + "\\Backup") == false)
+            if (!System.IO.Directory.Exists(Application.StartupPath + "\\Backup"))
             {    /*判断是否存文件夹，如果文件夹不存在在启动目录生成备份文件夹*/
                 System.IO.Directory.CreateDirectory(Application.StartupPath + "\\Backup");
             }
@@ -120,7 +120,7 @@ namespace SOLRINIX.Database.SQL.Controls
                     isSucceed ? MessageBoxIcon.Information : MessageBoxIcon.Error);
                 // The application restarts only after a successful restore, and only once the user
                 // has closed the result message that announces the restart.
-                if (isSucceed == true) Application.Restart();   /*重启应用程序*/
+                if (isSucceed) Application.Restart();   /*重启应用程序*/
             }
             else
             {
