@@ -59,16 +59,16 @@ namespace SOLRINIX.Device
         {
             // Layout: year-2000, month, day, day of week (Sunday = 0), hour, minute, second. The
             // byte cast wraps years outside 2000..2255.
-            byte[] l_strDate = new byte[7];
-            l_strDate[0] = (byte)(datetime.Year - 2000);
-            l_strDate[1] = (byte)datetime.Month;
-            l_strDate[2] = (byte)datetime.Day;
-            l_strDate[3] = (byte)datetime.DayOfWeek;
-            l_strDate[4] = (byte)datetime.Hour;
-            l_strDate[5] = (byte)datetime.Minute;
-            l_strDate[6] = (byte)datetime.Second;
+            byte[] l_bytDate = new byte[7];
+            l_bytDate[0] = (byte)(datetime.Year - 2000);
+            l_bytDate[1] = (byte)datetime.Month;
+            l_bytDate[2] = (byte)datetime.Day;
+            l_bytDate[3] = (byte)datetime.DayOfWeek;
+            l_bytDate[4] = (byte)datetime.Hour;
+            l_bytDate[5] = (byte)datetime.Minute;
+            l_bytDate[6] = (byte)datetime.Second;
 
-            return l_strDate;
+            return l_bytDate;
         }
         /// <summary>
         /// 将日期转化为短字节序列
@@ -109,18 +109,13 @@ namespace SOLRINIX.Device
         public static DateTime LongBytesToDateTime(byte[] time)
         {
             // Reads the 7-byte layout of DateTimeToLongBytes and skips the weekday in byte 3.
-            string l_strDate = "";
             string l_strYear = time[0].ToString("00");
-            string l_strMonth = (time[1]).ToString("00");
-            string l_strDay = (time[2]).ToString("00");
-            string l_strHour = (time[4]).ToString("00");
-            string l_strMin = (time[5]).ToString("00");
-            string l_strSec = (time[6]).ToString("00");
-            try
-            {
-                l_strDate = string.Format("20{0}-{1}-{2} {3}:{4}:{5}", l_strYear, l_strMonth, l_strDay, l_strHour, l_strMin, l_strSec);
-            }
-            catch { }
+            string l_strMonth = time[1].ToString("00");
+            string l_strDay = time[2].ToString("00");
+            string l_strHour = time[4].ToString("00");
+            string l_strMin = time[5].ToString("00");
+            string l_strSec = time[6].ToString("00");
+            string l_strDate = string.Format("20{0}-{1}-{2} {3}:{4}:{5}", l_strYear, l_strMonth, l_strDay, l_strHour, l_strMin, l_strSec);
             return DateTime.Parse(l_strDate);
         }
         /// <summary>
@@ -351,16 +346,10 @@ namespace SOLRINIX.Device
         /// <returns></returns>
         public static byte IntToBCD(int sum)
         {
-            byte lsum = 0;
-            byte hsum = 0;
-            byte o = 0;
-
             // Valid for 0..99: 45 gives 0x45. The tens digit goes to the high nibble.
-            lsum = (byte)(sum / 10);
-            hsum = (byte)(lsum << 4);
-            lsum = (byte)(sum % 10);
-            o = (byte)(hsum + lsum);
-            return o;
+            byte hsum = (byte)((byte)(sum / 10) << 4);
+            byte lsum = (byte)(sum % 10);
+            return (byte)(hsum + lsum);
         }
         /// <summary>
         /// BCD转换十进制
@@ -369,10 +358,8 @@ namespace SOLRINIX.Device
         /// <returns></returns>
         public static int BCDToInt(byte sum)
         {
-            int i = 0;
             // 0x45 gives 45. Nibbles are not checked, so 0x4A gives 50.
-            i = (sum >> 4) * 10 + (sum & 0x0F);
-            return i;
+            return (sum >> 4) * 10 + (sum & 0x0F);
         }
 
 
